@@ -1,0 +1,9 @@
+namespace IXVOTEC.MSRP.GuiWKFaceBaseInfo
+{
+    class WKFaceRelationSensorInfo
+    {
+        public WKFaceRelationSensorInfo()
+        {
+        }
+    }
+}
