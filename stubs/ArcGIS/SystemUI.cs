@@ -2,9 +2,10 @@
 // SystemUI: the toolbar definition a plug-in gives its host.
 namespace ESRI.ArcGIS.SystemUI
 {
-    // One item of a toolbar; only passed to IToolBarDef.GetItemInfo.
+    // One item of a toolbar: the toolbar definition names the item's command class (its full type name) by ID.
     public interface IItemDef
     {
+        string ID { get; set; }
     }
 
     public interface IToolBarDef

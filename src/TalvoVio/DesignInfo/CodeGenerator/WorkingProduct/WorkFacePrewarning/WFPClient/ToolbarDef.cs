@@ -6,6 +6,8 @@ namespace IXVOTEC.MSRP.WFPClient
 {
     public class ToolbarDef : IToolBarDef
     {
+        //工具条上的命令类，按 CmdIndex 排列
+        private static readonly string[] CItemIDs = { "IXVOTEC.MSRP.WFPClient.BaseGuiDefine", "IXVOTEC.MSRP.WFPClient.GuiQulValueDefine", "IXVOTEC.MSRP.WFPClient.GuiQunValueDefine", "IXVOTEC.MSRP.WFPClient.WorkFaceGuiDefine", "IXVOTEC.MSRP.WFPClient.BoreInfoMaintainer", "IXVOTEC.MSRP.WFPClient.DugFaceForecastSheet", "IXVOTEC.MSRP.WFPClient.CoalFaceForecastSheet", "IXVOTEC.MSRP.WFPClient.WorkFaceHisthorySheet", "IXVOTEC.MSRP.WFPClient.WFPHistoryResult", "IXVOTEC.MSRP.WFPClient.PrewarningDataSheetInput" };
 
         #region IToolBarDef 成员
 
@@ -19,14 +21,14 @@ namespace IXVOTEC.MSRP.WFPClient
 
         public void GetItemInfo(int pos, IItemDef itemDef)
         {
-            throw new Exception("The method or operation is not implemented.");
+            itemDef.ID = CItemIDs[pos];
         }
 
         public int ItemCount
         {
             get
             {
-                return 9;
+                return CItemIDs.Length;
             }
         }
 
