@@ -39,7 +39,7 @@ namespace IXVOTEC.MSRP.ZipName
     /// <summary>
     /// 表名、图层名与当前矿井
     /// </summary>
-    public static class ZipClassName
+    public static partial class ZipClassName
     {
         private static string m_MineCode = null;
         /// <summary>

@@ -69,10 +69,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (m_IsLogin) throw new Exception("已经连接到服务器,不能再次登录");
 
                 //取得当前客户端的信息
-                ClientSupport.GetClientMachineInfo(ref m_ClientName, ref m_ClientIP);
+                WFPClientSupport.GetClientMachineInfo(out m_ClientName, out m_ClientIP);
 
                 //取得远程管理对象的信息
-                m_KJAServerInfo = ClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CKJAServerObjectName);
+                m_KJAServerInfo = WFPClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CKJAServerObjectName);
                 if (!m_KJAServerInfo.IsUsing)
                     throw new Exception("编码为" + m_MineCode + "的监测系统数据采样服务器对象已经停用,请与管理员联系");
 
@@ -93,7 +93,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     int clientPort = 0;
                     string clientChannelName = "";
                     if (ServerCommonUtil.RegisterClientChannel(m_ClientName, m_SubSystemID, m_KJAServerInfo.UsingServerProtocol,
-                        m_KJAServerInfo.ClientPort, ref clientPort, ref clientChannelName))
+                        m_KJAServerInfo.ClientPort, out clientPort, out clientChannelName))
                     {
                         m_ClientChannelPort = clientPort;
                         m_ClientChannelName = clientChannelName;
@@ -134,7 +134,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 this.m_UserLoginID = UserLoginID;
 
                 //取得远程管理对象的信息
-                m_KJAServerInfo = ClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CKJAServerObjectName);
+                m_KJAServerInfo = WFPClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CKJAServerObjectName);
                 if (!m_KJAServerInfo.IsUsing)
                     throw new Exception("编码为" + m_MineCode + "的煤矿监测系统数据采样服务器对象已经停用,请与管理员联系");
 
@@ -157,7 +157,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 int clientPort = 0;
                 string clientChannelName = "";
                 if (ServerCommonUtil.RegisterClientChannel(m_ClientName, m_SubSystemID, m_KJAServerInfo.UsingServerProtocol,
-                    m_KJAServerInfo.ClientPort, ref clientPort, ref clientChannelName))
+                    m_KJAServerInfo.ClientPort, out clientPort, out clientChannelName))
                 {
                     m_ClientChannelPort = clientPort;
                     m_ClientChannelName = clientChannelName;

@@ -439,7 +439,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 m_LatestWorkLogID = m_CurWorkFaceInfo.GetLatestWorkLogID();
                 if (m_LatestWorkLogID == -1)
                     throw new Exception("系统检查到工作面\"" + m_CurWorkFaceInfo.WorkFaceName + "\"还未开始作业,不能录入突出预测表单," + "\n如果现场已经开始施工,请及时通知相关部门录入掘进面当班进尺.");
-                m_BoreGroupID = WorkFaceBoreInfo.GetBoreGroupID(m_CurWorkFaceInfo, false, ref m_BoreUseType);
+                m_BoreGroupID = WorkFaceBoreInfo.GetBoreGroupID(m_CurWorkFaceInfo, false, out m_BoreUseType);
                 List<int> AllValidBoreIDList = WorkFaceBoreInfo.GetAllValidBoreInfo(m_CurWorkFaceInfo.WorkFaceCode, m_LatestWorkLogID, m_BoreUseType);
                 if (AllValidBoreIDList == null || AllValidBoreIDList.Count == 0)
                     throw new Exception("工作面\"" + m_CurWorkFaceInfo.WorkFaceName + "\"虽然已经开始作业,但没有新建钻孔,请先到钻孔维护模块中新建钻孔基本信息.");

@@ -1792,7 +1792,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 for (int i = 0; i < m_SheetBoreAllotList.Count; i++)
                 {
                     EnumOutburstSheetType sheetType = m_SheetInfoList[i].Key;
-                    Grid tmpGrid = m_SheetBoreAllotList.Values[i].Value;
+                    tmpGrid = m_SheetBoreAllotList.Values[i].Value;
                     int boreCount = m_SheetBoreAllotList[i].Key;
                     int stepTmp = 2;
                     int stepTmp2 = 2;

@@ -634,7 +634,7 @@ namespace IXVOTEC.MSRP.WFPClient
             }
             catch (Exception ex)
             {
-                SubSystemManager.EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
+                EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
             }
         }
         #endregion

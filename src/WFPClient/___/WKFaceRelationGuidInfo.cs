@@ -5,14 +5,7 @@ using IXVOTEC.MSRP.SystemConfig;
 using System.Data.OleDb;
 using IXVOTEC.MSRP.ZipName;
 using IXVOTEC.MSRP.MetadataLib;
-using IXVOTEC.MSRP.CommonClass;
-using IXVOTEC.GisCommon.CommonClass;
-using IXVOTEC.MSRP.SystemConfig.MXD;
 using ESRI.ArcGIS.Geodatabase;
-using IXVOTEC.GisCommon;
-using IXVOTEC.GisCommon.Base;
-using IXVOTEC.GisCommon.MapBase;
-using IXVOTEC.GisCommon.DataHandle;
 using ESRI.ArcGIS.SystemUI;
 
 namespace IXVOTEC.MSRP.WFPClient

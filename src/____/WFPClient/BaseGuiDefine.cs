@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Geometry;
 using IXVOTEC.MSRP.WFPCommon;
-using IXVOTEC.MSRP.MapLayerManager;
 using IXVOTEC.MSRP.ZipName;
 using IXVOTEC.MSRP.SystemConfig;
 using IXVOTEC.MSRP.BaseCommandAndTool;

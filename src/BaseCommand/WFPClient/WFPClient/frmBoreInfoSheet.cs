@@ -212,7 +212,7 @@ namespace IXVOTEC.MSRP.WFPClient
             try
             {
                 //加载模板文件路径(在BIN\SheetTemplet文件夹下)
-                string SheetPath = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet\\" + WorkFaceBoreSheetName;
+                string SheetPath = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet" + Path.DirectorySeparatorChar + WorkFaceBoreSheetName;
                 if (System.IO.File.Exists(SheetPath) == false) throw new Exception("未找到工作面突出预测效检钻孔参数表单模板文件,请重新安装本产品");
 
                 //仅当前载入的表单模板文件名与目标文件不同时才应该加载

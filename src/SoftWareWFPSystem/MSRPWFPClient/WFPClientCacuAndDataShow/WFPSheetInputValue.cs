@@ -13,6 +13,9 @@ namespace IXVOTEC.MSRP.WFPClient
    {
        K1Andh2=3,
        K1AndS=4,
-       h2AndS= 5
+       h2AndS= 5,
+       MaxKAndh2 = 6,
+       KminUsc = 7,
+       HUscmax = 8
    }
 }

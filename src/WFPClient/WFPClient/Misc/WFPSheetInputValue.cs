@@ -31,6 +31,7 @@ namespace IXVOTEC.MSRP.WFPClient
             switch (m_ValueType)
             {
                 case EnumWF2DefautValue.K1Andh2:
+                case EnumWF2DefautValue.MaxKAndh2:
                     m_FirstGuiEnName = "K1";
                     m_FirstGuiUnit = "ml/g.min0.5";
                     m_FirstIs2MeterValue = true;
@@ -41,6 +42,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     ConstructDescripString();
                     break;
                 case EnumWF2DefautValue.K1AndS:
+                case EnumWF2DefautValue.KminUsc:
                     m_FirstGuiEnName = "K1";
                     m_FirstGuiUnit = "ml/g.min0.5";
                     m_FirstIs2MeterValue = true;
@@ -51,6 +53,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     ConstructDescripString();
                     break;
                 case EnumWF2DefautValue.h2AndS:
+                case EnumWF2DefautValue.HUscmax:
                     m_FirstGuiEnName = "Δh2";
                     m_FirstGuiUnit = "Pa";
                     m_FirstIs2MeterValue = true;

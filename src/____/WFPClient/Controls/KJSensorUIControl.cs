@@ -224,7 +224,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 m_KJAClientProxy = null;
 
                 Exception RealEx = ex;
-                IXVOTEC.MSRP.SubSystemManager.EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(RealEx);
+                IXVOTEC.MSRP.ZipName.EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(RealEx);
 
                 return false;
             }

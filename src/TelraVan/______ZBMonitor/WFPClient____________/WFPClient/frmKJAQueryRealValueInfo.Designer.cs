@@ -86,7 +86,7 @@ namespace IXVOTEC.MSRP.WFPClient
             // 
             // tsbExport
             // 
-            this.tsbExport.Image = global::IXVOTEC.WFPClientRes.导出;
+            this.tsbExport.Image = global::IXVOTEC.MSRP.WFPClient.WFPClientRes.导出;
             this.tsbExport.ImageTransparentColor = System.Drawing.Color.Silver;
             this.tsbExport.Name = "tsbExport";
             this.tsbExport.Size = new System.Drawing.Size(67, 22);

@@ -1098,7 +1098,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 }
                 catch (Exception ex)
                 {
-                    IXVOTEC.MSRP.SubSystemManager.EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
+                    EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
                 }
             }
             this.Close();

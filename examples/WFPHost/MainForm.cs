@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.SystemUI;
+using IXVOTEC.MSRP.BaseCommandAndTool;
+using IXVOTEC.MSRP.WFPClient;
+
+namespace WFPHost
+{
+    /// <summary>
+    /// The host's main window: the map, the "工作面预警" toolbar and the plug-in's panels.
+    /// </summary>
+    public class MainForm : Form
+    {
+        private string m_GroupCode;
+        private string m_MineCode;
+        private string m_UserLoginID;
+        private IMap m_Map;
+        private ToolStrip m_ToolBar = new ToolStrip();
+        private TreeView m_MapView = new TreeView();
+
+        public MainForm(string GroupCode, string MineCode, string UserLoginID, IMap Map)
+        {
+            m_GroupCode = GroupCode;
+            m_MineCode = MineCode;
+            m_UserLoginID = UserLoginID;
+            m_Map = Map;
+            Text = "MSRP - " + UserLoginID;
+            Size = new Size(1200, 800);
+            m_MapView.Dock = DockStyle.Fill;
+            Controls.Add(m_MapView);
+            Controls.Add(m_ToolBar);
+            ShowMap();
+            BuildToolBar(new ToolbarDef());
+        }
+
+        public ToolStrip ToolBar
+        {
+            get { return m_ToolBar; }
+        }
+
+        /// <summary>
+        /// The toolbar: the items of the plug-in's toolbar definition, then its two tools.
+        /// </summary>
+        private void BuildToolBar(IToolBarDef ToolBarDef)
+        {
+            m_ToolBar.Items.Add(new ToolStripLabel(ToolBarDef.Caption));
+            for (int i = 0; i < ToolBarDef.ItemCount; i++)
+            {
+                ItemDef item = new ItemDef();
+                ToolBarDef.GetItemInfo(i, item);
+                AddCommand(item.ID);
+            }
+            m_ToolBar.Items.Add(new ToolStripSeparator());
+            AddCommand("IXVOTEC.MSRP.WFPClient.GuiDistenceSearchTool");
+            AddCommand("IXVOTEC.MSRP.WFPClient.GuiTimeSearchTool");
+        }
+
+        private void AddCommand(string ClassID)
+        {
+            Type type = typeof(ToolbarDef).Assembly.GetType(ClassID);
+            if (type == null) return;
+            BaseCommand command = (BaseCommand)Activator.CreateInstance(type);
+            if (command is BaseTool && !((BaseTool)command).IsAddToToolBar) return;
+            if (command.IsFlowSeparator) m_ToolBar.Items.Add(new ToolStripSeparator());
+            ToolStripButton button = new ToolStripButton(command.Caption, command.GetBitmap);
+            button.Name = command.Name;
+            button.Click += delegate
+            {
+                command.SetHook(m_Map, m_UserLoginID, this);
+                command.CreateMore();
+            };
+            m_ToolBar.Items.Add(button);
+        }
+
+        /// <summary>
+        /// The map's layers and their features (the stand-in map draws nothing).
+        /// </summary>
+        private void ShowMap()
+        {
+            for (int i = 0; i < m_Map.LayerCount; i++)
+                m_MapView.Nodes.Add(m_Map.get_Layer(i).Name);
+        }
+
+        private class ItemDef : IItemDef
+        {
+            private string m_ID;
+            public string ID
+            {
+                get { return m_ID; }
+                set { m_ID = value; }
+            }
+        }
+    }
+}
