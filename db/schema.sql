@@ -168,36 +168,17 @@ CREATE TABLE BoreGuiDepthData (
     OperatorID nvarchar(50),
     RcdTime datetime
 );
--- the indicators the prewarning data sheet offers: definitions, and the indicators of each face (own and from the template)
-CREATE TABLE GuiDefineInfo (
-    GuiID int,
-    ChName nvarchar(50),
-    GuiUnit nvarchar(50),
-    PropertyType int,
-    InputType int,
-    DimensionType int,
-    IsInputVisible int,
-    PurposeType int
-);
-CREATE TABLE DugFaceGuiDefine (
-    FaceID nvarchar(50),
-    GuiID int
-);
-CREATE TABLE DugFaceGuiDefineTemplate (
-    FaceID nvarchar(50),
-    GuiID int
-);
 
 -- area: IND
 -- indicator definitions (BaseWFPGui; also named FaceGuiDef, GuiProInfo, SDEGGG_W_WFPGUIINFO)
 CREATE TABLE BaseWFPGui (
     GuiID int NOT NULL PRIMARY KEY,
-    ChName nvarchar(50),
-    EnName nvarchar(50),
+    ChName nvarchar(50) NOT NULL DEFAULT '',
+    EnName nvarchar(50) NOT NULL DEFAULT '',
     GuiUnit nvarchar(20),
     EffectType int,
     PurposeType int,
-    PropertyType int,
+    PropertyType int NOT NULL DEFAULT 0,
     DimensionType int,
     PhysicsType int,
     IsDirectPrewarning int,
@@ -211,7 +192,7 @@ CREATE TABLE BaseWFPGui (
     IsOutputVisible int,
     ProcessPRI int,
     IsUsed int,
-    DefPerson nvarchar(50),
+    DefPerson nvarchar(50) NOT NULL DEFAULT '',
     DefTime datetime,
     Remark nvarchar(200)
 );
@@ -290,7 +271,8 @@ CREATE TABLE DugLog (
     DugDate datetime,
     DugClassID int,
     DugLength float,
-    TotalLength float
+    TotalLength float,
+    DugTaskType int
 );
 CREATE TABLE CoalLog (
     CoalLogID int NOT NULL PRIMARY KEY,
@@ -300,7 +282,9 @@ CREATE TABLE CoalLog (
     MTunLength float,
     WTunLength float,
     TotalMLength float,
-    TotalWLength float
+    TotalWLength float,
+    MTunLengthNo float,
+    WTunLengthNo float
 );
 CREATE TABLE TunnelingFaceDBTable (
     CoalTunID nvarchar(50),
@@ -438,4 +422,78 @@ CREATE TABLE FRM_INC (
     ClassCode int,
     TypeName nvarchar(50),
     TableEnum nvarchar(100)
+);
+
+-- area: KJA
+-- per-user client settings: KJPannelSetting is the serialized KJAReceiveSetting of the mine-monitoring panel
+CREATE TABLE ClientAttribute (
+    LoginID nvarchar(50) NOT NULL PRIMARY KEY,
+    KJPannelSetting image
+);
+-- sensor layer table (the map's point layer of the same name): the work face a sensor belongs to
+CREATE TABLE KJAPartNodeClassName (
+    OBJECTID int,
+    CODE nvarchar(50),
+    Name nvarchar(100),
+    TYPE int,
+    FaceID nvarchar(50)
+);
+-- mine-monitoring (KJA) database: sample interval of the monitoring host, in milliseconds
+CREATE TABLE HostConfig (
+    SampleInterv int
+);
+CREATE TABLE tbl_Sensor_Type (
+    SensorType int NOT NULL PRIMARY KEY,
+    SensorTypeChName nvarchar(50)
+);
+-- the sensors of each mine whose newest values the KJA server broadcasts; a value >= UpperLimit is over the limit
+CREATE TABLE tbl_Sensor (
+    SensorCode nvarchar(50),
+    MineCode nvarchar(50),
+    UpperLimit float
+);
+-- the samples of each sensor are in a table of its own, named KJ_<MineCode>_<SensorCode> (KJAZipClassName.GetShortTableName;
+-- characters other than letters and digits become '_'), created when the sensor is set up, e.g.:
+--   CREATE TABLE KJ_M01_001A01 (DataValue float, RecTime datetime, Perp nvarchar(20), SensorCode nvarchar(50), KvValue float);
+
+-- area: HIST
+-- prewarning result details: one indicator's value and grade on the face, a bore (BoreID) or a bore depth (Depth); DetailType EnumGuiDimensionType
+CREATE TABLE MineWorkPreDetailResult (
+    PreDetailID int NOT NULL PRIMARY KEY,
+    PreMasterID int,
+    GuiID int,
+    GuiSrcValue float,
+    GuiDestValue float,
+    SirenSynGrade int,
+    DetailType int,
+    BoreID int,
+    Depth float
+);
+-- the tunnels of a dug face (also EnumDigTunNormLine): the constructed tunnel (its OBJECTID in the tunnel map layer) or, before it is dug, the designed one
+CREATE TABLE DesignTunnelInfo (
+    DugFaceID nvarchar(50),
+    ConstructTunID nvarchar(50),
+    ConstructTunName nvarchar(100),
+    DesignTunID nvarchar(50),
+    DesignTunName nvarchar(100)
+);
+-- the tunnels of a coal face (also TunnelCoalDig): CoalTunID is the face code + '01' (machine tunnel) or '02' (wind tunnel), TunID the tunnel's OBJECTID
+CREATE TABLE EnumCoalTunRelation (
+    CoalTunID nvarchar(50),
+    TunNum int,
+    TunID nvarchar(50),
+    TunName nvarchar(100)
+);
+-- the vertex range TunStart..TunEnd of a tunnel line that belongs to a user-created work face
+CREATE TABLE AuxSystemWorkFaceTunlAttr (
+    CoalTunID nvarchar(50),
+    TunID int,
+    TunStart int,
+    TunEnd int
+);
+-- wind and machine tunnel centre lines of a coal face, persisted polylines
+CREATE TABLE DataSDWKFace (
+    CoalFaceID nvarchar(50) NOT NULL PRIMARY KEY,
+    WindTunPolyline image,
+    MachineTunPolyline image
 );

@@ -138,6 +138,10 @@ namespace IXVOTEC.MSRP.WFPCommon
         public bool IsLoginOrOut { get { return m_IsLoginOrOut; } }
         public ServerObjectInfo ServerInfo { get { return m_ServerInfo; } }
         public string NotifyMessage { get { return m_NotifyMessage; } }
+        /// <summary>
+        /// 登录/退出是否成功：失败时消息里写明“失败”
+        /// </summary>
+        public bool IsSuccess { get { return m_NotifyMessage.IndexOf("失败") < 0; } }
     }
 
     /// <summary>

@@ -111,7 +111,7 @@ namespace IXVOTEC.MSRP.WFPCommon
     }
 
     /// <summary>
-    /// 趋势预警结果：与状态预警同一预警序号（SerialNum）的另一行主表记录
+    /// 趋势预警结果：与状态预警同一预警序号（SerialNum）的趋势预警主表记录
     /// </summary>
     [Serializable]
     public class WFForecastResultInfo
@@ -127,7 +127,7 @@ namespace IXVOTEC.MSRP.WFPCommon
             {
                 conn.Open();
                 SqlCommand cmd = new SqlCommand("SELECT B.FaceID,B.PreSynGrade FROM " + table + " A," + table
-                    + " B WHERE A.PreMasterID=@PreMasterID AND B.SerialNum=A.SerialNum AND B.PreMasterID<>A.PreMasterID", conn);
+                    + " B WHERE A.PreMasterID=@PreMasterID AND B.SerialNum=A.SerialNum AND B.PreUseType=" + (int)EnumPrewarnUseType.Q1PreliminaryResult, conn);
                 cmd.Parameters.AddWithValue("@PreMasterID", PreMasterID);
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {

@@ -107,6 +107,8 @@ namespace IXVOTEC.MSRP.WFPClient
                 }
                 if (m_WFPClientProxy != null)
                 {
+                    m_WFPClientProxy.OnSimpleNotifyArrive -= new SimpleNotifyEventHandler(CurWFPClientProxy_OnSimpleNotifyArrive);
+                    m_WFPClientProxy.OnSimpleNotifyArrive += new SimpleNotifyEventHandler(CurWFPClientProxy_OnSimpleNotifyArrive);
                     LoginInOutServerDelegate LoginInOutMethod = new LoginInOutServerDelegate(m_WFPClientProxy.LoginWFPServer);
                     LoginInOutMethod.BeginInvoke(null, null);
                     return true;
@@ -447,7 +449,7 @@ namespace IXVOTEC.MSRP.WFPClient
                             UserName = AllUserIDNameDict[CurClientListener.UserLoginID.ToLower()];
                         else
                             UserName = CurClientListener.UserLoginID;
-                        if (args.NotifyType == EnumNotifyType.UserChat)
+                        if (args.NotifyType == EnumNotifyType.UserChat || args.NotifyType == EnumNotifyType.MessageText && !(m_ChatToOtherInfoList.ContainsKey(CurClientListener.UserLoginID) && m_ChatToOtherInfoList[CurClientListener.UserLoginID].ChartForm != null))
                         {
                             FullNotifyMessage = "用户" + UserName + "在" + CurClientListener.ClientName + "发送给我的通知:" + args.NotifyMessage;
                             ntfIconWFPClient.Tag = CurClientListener;

@@ -205,6 +205,7 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             //加载当前的监测监控系统的数据状态
             m_KJAReceiveDataSetting = (KJAReceiveSetting)KJAReceiveSetting.GetSettingFromDB(m_UserLoginID);
+            m_TempSimpleMarkerSymbol = m_KJAReceiveDataSetting.SimpleMarkerSymbol;
 
             numTimeSegmentSetting.Value = Convert.ToInt32(m_KJAReceiveDataSetting.AverageDataQuerySegment);
             numRealData.Value = Convert.ToInt32(m_KJAReceiveDataSetting.RealDataQuerySegment);

@@ -240,7 +240,7 @@ namespace IXVOTEC.MSRP.WFPClient
             // cboInputPerson
             // 
             this.cboInputPerson.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cboInputPerson.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboInputPerson.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.cboInputPerson.FormattingEnabled = true;
             this.cboInputPerson.Location = new System.Drawing.Point(105, 58);
             this.cboInputPerson.Name = "cboInputPerson";

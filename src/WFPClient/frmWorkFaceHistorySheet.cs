@@ -88,7 +88,7 @@ namespace IXVOTEC.MSRP.WFPClient
             //录入人员
             string strInputPerson = cboInputPerson.Text.Trim();
             //测量日期的起止
-            DateTime dtFrom = dtpFrom.Value;
+            DateTime dtFrom = dtpFrom.Value.Date;
             DateTime dtTo = dtpTo.Value;
 
             //确定查询语句

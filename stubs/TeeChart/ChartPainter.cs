@@ -64,12 +64,13 @@ namespace TeeChart
             DrawLegend(g, c, l, ref r);
 
             // axis ranges: from the points of the visible series, or as zoomed / panned
-            bool dates = false;
+            bool dates = false, marks = false;
             double xMin = double.MaxValue, xMax = double.MinValue, yMin = double.MaxValue, yMax = double.MinValue;
             foreach (Series s in c.Series.Items)
             {
                 if (!s.Active) continue;
                 dates |= s.XIsDateTime;
+                marks |= s.Marks.Visible;
                 for (int i = 0; i < s.Count; i++)
                 {
                     xMin = Math.Min(xMin, s.XValues[i]); xMax = Math.Max(xMax, s.XValues[i]);
@@ -87,7 +88,7 @@ namespace TeeChart
             {
                 float fh = font.GetHeight(g), th = titleFont.GetHeight(g);
                 string leftTitle = string.Join(" ", left.Title.Lines), bottomTitle = string.Join(" ", bottom.Title.Lines);
-                float top = r.Top + fh / 2;
+                float top = r.Top + fh / 2 + (marks ? fh + 6 : 0);   // room for the marks above the highest points
                 float plotBottom = r.Bottom - bottom.Ticks.Length - fh - 2 - (bottomTitle.Length > 0 ? th + 2 : 0);
                 double yStep = NumericStep(l.YMax - l.YMin, Math.Max(2, (int)((plotBottom - top) / (fh * 2.5f))));
                 List<double> yTicks = Ticks(l.YMin, l.YMax, yStep);
@@ -141,11 +142,8 @@ namespace TeeChart
                 foreach (Series s in c.Series.Items)
                     if (s.Active) DrawLines(g, l, s);
                 g.Restore(clip);
-                clip = g.Save();
-                g.SetClip(RectangleF.Inflate(l.Plot, 4, 4), CombineMode.Intersect);
                 foreach (Series s in c.Series.Items)
                     if (s.Active) DrawPoints(g, l, s, font);
-                g.Restore(clip);
             }
             if (!c.ZoomRectangle.IsEmpty)
                 using (Pen p = MakePen(c.Zoom.Pen)) { p.DashStyle = DashStyle.Dash; g.DrawRectangle(p, c.ZoomRectangle); }
@@ -174,6 +172,7 @@ namespace TeeChart
             {
                 if (s.Hidden(i)) continue;
                 PointF p = l.ToPixel(s.XValues[i], s.YValues[i]);
+                if (!RectangleF.Inflate(l.Plot, 1, 1).Contains(p)) continue;   // zoomed or panned out of sight
                 if (s.Pointer.Visible)
                 {
                     using (Brush b = new SolidBrush(s.PointColor(i))) g.FillRectangle(b, p.X - 3, p.Y - 3, 6, 6);

@@ -104,7 +104,7 @@ namespace WFPServerStandIn
                 SqlCommand cmd = new SqlCommand("SELECT TOP 1 PreMasterID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MineWorkPreMasterResult)
                     + " WHERE FaceID=@FaceID AND PreUseType=@PreUseType ORDER BY PreDate DESC, PreMasterID DESC", conn);
                 cmd.Parameters.AddWithValue("@FaceID", WorkFaceCode);
-                cmd.Parameters.AddWithValue("@PreUseType", 0);
+                cmd.Parameters.AddWithValue("@PreUseType", (int)EnumPrewarnUseType.Q0PredictResult);
                 object id = cmd.ExecuteScalar();
                 return id == null ? -1 : Convert.ToInt32(id);
             }

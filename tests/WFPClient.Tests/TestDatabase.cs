@@ -2,7 +2,11 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using SqlServerStandIn;
+
+// Forms and remoting channels are shared by the whole run: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace WFPClient.Tests
 {
@@ -21,9 +25,9 @@ namespace WFPClient.Tests
         {
             get
             {
-                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(dir.FullName, "db", "schema.sql"))) dir = dir.Parent;
-                return dir.FullName;
+                foreach (AssemblyMetadataAttribute a in typeof(TestDatabase).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
+                    if (a.Key == "RepoRoot") return a.Value;
+                return null;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using IXVOTEC.MSRP.CommonUILib;
 using IXVOTEC.MSRP.MSRPCommonUI.Common;
@@ -34,9 +35,12 @@ namespace IXVOTEC.MSRP.CommonUI.SimpleReport
         {
             try
             {
+                using (ReportPrintDocument doc = new ReportPrintDocument(Report))
                 using (PrintPreviewDialog dlg = new PrintPreviewDialog())
                 {
-                    dlg.Document = new ReportPrintDocument(Report);
+                    //预览要用打印机的页面设置（与 Windows 上一样）
+                    if (!doc.PrinterSettings.IsValid) throw new InvalidPrinterException(doc.PrinterSettings);
+                    dlg.Document = doc;
                     dlg.Text = Report.Title;
                     dlg.ShowDialog();
                 }

@@ -623,9 +623,9 @@ namespace IXVOTEC.MSRP.WFPClient
                         if (reader.Read())
                         {
                             m_NearestTime = reader.IsDBNull(0) ? DateTime.MinValue : Convert.ToDateTime(reader[0]);
-                            pItem.Value = reader.IsDBNull(0) ? DateTime.MinValue : Convert.ToDateTime(reader[0]);
+                            pItem.Value = reader.IsDBNull(0) ? DateTime.Today : Convert.ToDateTime(reader[0]);
                             pItem.ReadOnly = false;
-                            m_pWorkFaceBoreInfo.BoreDate  = reader.IsDBNull(0) ? DateTime.MinValue : Convert.ToDateTime(reader[0]);
+                            m_pWorkFaceBoreInfo.BoreDate  = reader.IsDBNull(0) ? DateTime.Today : Convert.ToDateTime(reader[0]);
                         }
                         else
                             pItem.ReadOnly = false;

@@ -212,7 +212,7 @@ namespace IXVOTEC.MSRP.WFPClient
             try
             {
                 //加载模板文件路径(在BIN\SheetTemplet文件夹下)
-                string SheetPath = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet" + Path.DirectorySeparatorChar + WorkFaceBoreSheetName;
+                string SheetPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SheetTemplet", WorkFaceBoreSheetName);
                 if (System.IO.File.Exists(SheetPath) == false) throw new Exception("未找到工作面突出预测效检钻孔参数表单模板文件,请重新安装本产品");
 
                 //仅当前载入的表单模板文件名与目标文件不同时才应该加载
@@ -726,6 +726,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         int TmpI = Convert.ToInt32(HasReadMTun) + Convert.ToInt32(HasReadWTun) + Convert.ToInt32(HasAddBoreSpace);
                         if (TmpI > 1)
                             ErrMsg += "一组钻孔中非第一个孔只能选择以下三种方式之一:到机巷距离,到风巷距离,孔间距,";
+                        else if (HasReadWTun) Direction = 1;
                     }
                 }
                 //12. 如果上一步无出错信息
@@ -1100,7 +1101,7 @@ namespace IXVOTEC.MSRP.WFPClient
                    //本次待更新
                     m_UpdateBoreInfoList.Add(pBoreInfo.BoreNum, new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo));
                 }
-                else if (UpdateType == EnumBoreUpdateType.Modify)
+                else if (UpdateType != EnumBoreUpdateType.NotUpdate)
                 {
                     m_UpdateBoreInfoList[pBoreInfo.BoreNum] = new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo);
                 }
@@ -1150,7 +1151,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 //本次待更新
                 m_UpdateBoreInfoList.Add(pBoreInfo.BoreNum, new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo));
             }
-            else if (UpdateType == EnumBoreUpdateType.Modify)
+            else if (UpdateType != EnumBoreUpdateType.NotUpdate)
             {
                 m_UpdateBoreInfoList[pBoreInfo.BoreNum] = new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo);
             }
@@ -1263,7 +1264,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         //本次待更新
                         m_UpdateBoreInfoList.Add(pBoreInfo.BoreNum, new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo));
                     }
-                    else if (UpdateType == EnumBoreUpdateType.Modify)
+                    else if (UpdateType != EnumBoreUpdateType.NotUpdate)
                     {
                         m_UpdateBoreInfoList[pBoreInfo.BoreNum] = new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo);
                     }
@@ -1295,7 +1296,7 @@ namespace IXVOTEC.MSRP.WFPClient
                             //本次待更新
                             m_UpdateBoreInfoList.Add(pBoreInfo.BoreNum, new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo));
                         }
-                        else if (UpdateType == EnumBoreUpdateType.Modify)
+                        else if (UpdateType != EnumBoreUpdateType.NotUpdate)
                         {
                             m_UpdateBoreInfoList[pBoreInfo.BoreNum] = new KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>(UpdateType, pBoreInfo);
                         }

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.MSRPCommonUI.Common;
 using IXVOTEC.MSRP.SystemConfig;
-using IXVOTEC.MSRP.MapLayerManager;
+using IXVOTEC.MSRP.MapLayerManagerLib;
 using IXVOTEC.MSRP.ZipName;
 
 namespace IXVOTEC.MSRP.WFPClient

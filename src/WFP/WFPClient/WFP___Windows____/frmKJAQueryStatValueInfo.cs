@@ -596,6 +596,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 pFirstRow = pTable.Rows[FirstRow];
                 CurDateTime = Convert.ToDateTime(pFirstRow["RecTime"].ToString());
                 CurValueMax = (double)pFirstRow["DataValue"];
+                LastRecordTime = CurDateTime;
 
                 for (int nextRow = FirstRow + 1; nextRow < pTable.Rows.Count; nextRow++)
                 {
@@ -616,7 +617,6 @@ namespace IXVOTEC.MSRP.WFPClient
                         else
                         {
                             CurValueMin = CurValueMax;
-                            LastRecordTime = CurDateTime;
                         }
                         CurValueMax = CurValueMin;
                     }
@@ -668,6 +668,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 MaxFirstRow = pTable.Rows[FirstRow];
                 MaxCurDateTime = Convert.ToDateTime(MaxFirstRow["RecTime"].ToString());
                 MaxCurValueMax = (double)MaxFirstRow["DataValue"];
+                MaxLastRecordTime = MaxCurDateTime;
 
                 for (int nextRow = FirstRow + 1; nextRow < pTable.Rows.Count; nextRow++)
                 {
@@ -684,7 +685,6 @@ namespace IXVOTEC.MSRP.WFPClient
                         if (MaxCurValueMax > MaxCurValue)
                         {
                             MaxCurValueMin = MaxCurValueMax;
-                            MaxLastRecordTime = MaxCurDateTime;
                         }
                         else
                         {
@@ -861,6 +861,8 @@ namespace IXVOTEC.MSRP.WFPClient
             pDataTable = pTable;
             if (pTable != null)
             {
+                //末尾加一个时间最大的哨兵行，使最后一个时间段也结束并计入最后一个采样
+                pTable = pTable.Copy(); pTable.Rows.Add(0.0, DateTime.MaxValue);
                 if (rdbMin.Checked)
                 {
                     SortedList<DateTime, double> MinSortedList = AnalyseForMinData(pTable);

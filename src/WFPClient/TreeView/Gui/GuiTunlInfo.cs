@@ -90,7 +90,7 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 m_TunlFeature = pFeature;
                 //需要判断巷道类型：如果是用户自定义的巷道，需要获取工作面属性表辅助坐标点，根据辅助坐标点坐标判断巷道中线上的那两个点是工作面的两个端点
-                if (pWKFaceInfo.WorkFaceType == EnumWorkFaceType.UserCreate)
+                if (pWKFaceInfo.WorkFaceType == MetadataLib.EnumWorkFaceType.UserCreate)
                 {
                     int nStartIndex = -1;
                     int nEndIndex = -1;

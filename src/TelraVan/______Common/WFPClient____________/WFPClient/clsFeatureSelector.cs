@@ -107,7 +107,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         RelationTunlInfo = new GuiTunlInfo(TunlCode, m_Map, pWKFaceInfo);
                         PreDotedSectionLength = TunlLength;
                         TunlLength = RelationTunlInfo.ProTunlLine.Length + TunlLength;
-                        if (TunlLength < pDugLogInfo.TotalLength)
+                        if (TunlLength < pDugLogInfo.TotalLength && i == pRelationTunlCol.Count - 1)
                         {
                             FunClearThisSelection();
                             return;

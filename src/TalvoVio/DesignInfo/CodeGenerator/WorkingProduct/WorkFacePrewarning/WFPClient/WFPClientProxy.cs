@@ -82,9 +82,9 @@ namespace IXVOTEC.MSRP.WFPClient
             try
             {
                 if (m_IsLogin) throw new Exception("已经连接到服务器,不能再次登录");
-                ClientSupport.GetClientMachineInfo(out m_ClientName, out m_ClientIP);
+                WFPClientSupport.GetClientMachineInfo(out m_ClientName, out m_ClientIP);
 
-                m_ServerConnInfo = ClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CWFPServerObjectName);
+                m_ServerConnInfo = WFPClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CWFPServerObjectName);
                 if (!m_ServerConnInfo.IsUsing) throw new Exception("编码为" + m_MineCode + "的矿工作面预警服务器对象已经停用,请与管理员联系");
                 //获取连接url
                 if (m_ServerConnInfo != null)
@@ -168,7 +168,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 m_MineCode = MineCode;
                 m_UserLoginID = UserLoginID;
                 
-                m_ServerConnInfo = ClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CWFPServerObjectName);
+                m_ServerConnInfo = WFPClientSupport.GetRemotingServerInfo(m_GroupCode, m_MineCode, DatabaseUtil.CWFPServerObjectName);
                 if (!m_ServerConnInfo.IsUsing) throw new Exception("编码为" + m_MineCode + "的煤矿工作面预警服务器对象已经停用,请与管理员联系");
                 //获取连接url
                 if (m_ServerConnInfo != null)
