@@ -4,7 +4,10 @@ using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.SystemUI;
 using IXVOTEC.MSRP.BaseCommandAndTool;
+using IXVOTEC.MSRP.MetadataLib;
+using IXVOTEC.MSRP.SubSystemManager;
 using IXVOTEC.MSRP.WFPClient;
+using IXVOTEC.MSRP.WFPCommon;
 
 namespace WFPHost
 {
@@ -19,6 +22,9 @@ namespace WFPHost
         private IMap m_Map;
         private ToolStrip m_ToolBar = new ToolStrip();
         private TreeView m_MapView = new TreeView();
+        private WFPClientUIControl m_WFPPanel = new WFPClientUIControl();
+        private WorkFaceStatusInfoUIControl m_StatusBoard = new WorkFaceStatusInfoUIControl();
+        private KJSensorUIControl m_SensorPanel = new KJSensorUIControl();
 
         public MainForm(string GroupCode, string MineCode, string UserLoginID, IMap Map)
         {
@@ -29,10 +35,48 @@ namespace WFPHost
             Text = "MSRP - " + UserLoginID;
             Size = new Size(1200, 800);
             m_MapView.Dock = DockStyle.Fill;
+            m_WFPPanel.Dock = DockStyle.Right;
+            m_WFPPanel.Width = 320;
+            m_StatusBoard.Dock = DockStyle.Bottom;
+            m_StatusBoard.Height = 200;
+            m_SensorPanel.Dock = DockStyle.Left;
+            m_SensorPanel.Width = 360;
             Controls.Add(m_MapView);
+            Controls.Add(m_SensorPanel);
+            Controls.Add(m_WFPPanel);
+            Controls.Add(m_StatusBoard);
             Controls.Add(m_ToolBar);
             ShowMap();
             BuildToolBar(new ToolbarDef());
+            //停靠插件的面板
+            m_WFPPanel.InitWFPClientUIControl(m_GroupCode, m_MineCode, m_UserLoginID, new SubSystemInfo(CSubSystemID, "工作面预警"), m_Map);
+            m_StatusBoard.InitWorkFaceStatusInfoCtrl(m_WFPPanel.CurWFPClientProxy);
+            m_SensorPanel.ActiveLinkToKJA(m_GroupCode, m_MineCode, m_UserLoginID, new SubSystemInfo(CSubSystemID, "工作面预警"), m_Map);
+        }
+
+        private const short CSubSystemID = 4;
+
+        /// <summary>
+        /// The plug-in's forms call this on their Owner: a work face advanced (given as WorkFaceBaseInfo or its code).
+        /// </summary>
+        public void AdvanceWorkFace(object WorkFace, EnumWorkFaceAdvanceType AdvanceType, bool IsNeedSnatchMap)
+        {
+            m_WFPPanel.AdvanceWorkFace(WorkFace is WorkFaceBaseInfo ? ((WorkFaceBaseInfo)WorkFace).WorkFaceCode : (string)WorkFace);
+        }
+
+        /// <summary>
+        /// The plug-in's forms call this on their Owner: a work face's status changed.
+        /// </summary>
+        public void NotityWorkFaceStatusUpdate(WorkFaceStatusUpdateArgs Args)
+        {
+            if (m_WFPPanel.IsConnectServer)
+                m_WFPPanel.CurWFPClientProxy.NotifyWorkFaceStatusUpdate(Args);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (m_WFPPanel.IsConnectServer) m_WFPPanel.LogoutWFPServer();
+            base.OnFormClosed(e);
         }
 
         public ToolStrip ToolBar

@@ -21,7 +21,7 @@ namespace IXVOTEC.MSRP.MetadataLib
             using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
             {
                 conn.Open();
-                SqlCommand cmd = new SqlCommand("SELECT FaceName,FaceType FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MineWorkFace) + " WHERE FaceID=@FaceID", conn);
+                SqlCommand cmd = new SqlCommand("SELECT FaceName,FaceType,BeginWorkDate FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MineWorkFace) + " WHERE FaceID=@FaceID", conn);
                 cmd.Parameters.AddWithValue("@FaceID", m_WorkFaceCode);
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
@@ -29,6 +29,7 @@ namespace IXVOTEC.MSRP.MetadataLib
                     {
                         m_WorkFaceName = reader.IsDBNull(0) ? "" : reader.GetString(0);
                         m_WorkFaceType = reader.IsDBNull(1) ? EnumWorkFaceType.UnKnown : (EnumWorkFaceType)reader.GetInt32(1);
+                        if (!reader.IsDBNull(2)) m_BeginWorkTime = reader.GetDateTime(2);
                     }
                 }
             }

@@ -20,6 +20,7 @@ namespace IXVOTEC.MSRP.MetadataLib
         DugFace = 1,
         Drivage = 1,
         掘进工作面 = 1,
+        ShearerType = 1,
         //采煤（回采）工作面
         CoalFace = 2,
         Stope = 2,
@@ -30,7 +31,6 @@ namespace IXVOTEC.MSRP.MetadataLib
         PickFace = 2,
         CoalFaceType = 2,
         MainCoalDig = 2,
-        ShearerType = 2,
         DrillerType = 2,
         HuanSai = 2,
         ItemRoadWay = 2,

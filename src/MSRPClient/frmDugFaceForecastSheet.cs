@@ -1084,7 +1084,7 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                string ForecastTempletPath = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet" + Path.DirectorySeparatorChar + CInputSheetTempletName;
+                string ForecastTempletPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SheetTemplet", CInputSheetTempletName);
                 if (!File.Exists(ForecastTempletPath)) throw new Exception("未找到掘进工作面突出预测表单模板文件,请重新安装本产品");
                 if (!InputGrid.LoadFromXML(ForecastTempletPath)) throw new Exception("从掘进工作面突出预测表单模板加载到用户界面失败,请与开发商联系");
                 //替换备注栏为掘进面进尺

@@ -39,6 +39,7 @@ namespace IXVOTEC.MSRP.WFPClient
             this.lvDraft = new ListView();
             this.btnOK = new Button();
             this.btnCancel = new Button();
+            this.lvDraft.Name = "lvDraft";
             this.lvDraft.Columns.Add("草稿名称", 160);
             this.lvDraft.Columns.Add("工作面", 120);
             this.lvDraft.Columns.Add("保存方式", 80);
@@ -72,13 +73,13 @@ namespace IXVOTEC.MSRP.WFPClient
         }
 
         /// <summary>
-        /// 从草稿表读取草稿,每项的Tag为草稿记录
+        /// 从草稿表读取表单保存的草稿(旧表导入的草稿没有名称),每项的Tag为草稿记录
         /// </summary>
         private void LoadDraftList(List<EnumWorkFaceType> WorkFaceTypeList)
         {
             EnumLayerName DraftTable = WorkFaceTypeList.Contains(EnumWorkFaceType.CoalFaceType) ? EnumLayerName.WFPCoalFaceDraft : EnumLayerName.WFPOutburstDraftSheet;
             string strQuery = "SELECT A.RID,A.DraftName,A.FaceID,B.FaceName,B.FaceType,A.OperationLogID,A.BoreUseType,A.GroupID,A.BoreIDList,A.SaveMode,A.RcdTime FROM "
-                + ZipClassName.GetLayerFullName(DraftTable) + " AS A," + ZipClassName.GetLayerFullName(EnumLayerName.MineWorkFace) + " AS B WHERE A.FaceID=B.FaceID ORDER BY A.RcdTime DESC";
+                + ZipClassName.GetLayerFullName(DraftTable) + " AS A," + ZipClassName.GetLayerFullName(EnumLayerName.MineWorkFace) + " AS B WHERE A.FaceID=B.FaceID AND A.DraftName IS NOT NULL ORDER BY A.RcdTime DESC";
             using (SqlConnection CurConn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
             {
                 CurConn.Open();

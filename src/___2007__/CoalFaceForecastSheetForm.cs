@@ -1225,8 +1225,8 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                string tmpFaceHeadFullFileName = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet" + Path.DirectorySeparatorChar + CHeadSheetTempletName;
-                string tmpFaceFootFullFileName = AppDomain.CurrentDomain.BaseDirectory + "SheetTemplet" + Path.DirectorySeparatorChar + CFootSheetTempletName;
+                string tmpFaceHeadFullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SheetTemplet", CHeadSheetTempletName);
+                string tmpFaceFootFullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SheetTemplet", CFootSheetTempletName);
                 if(!System.IO.File.Exists(tmpFaceHeadFullFileName) 
                     || !System.IO.File.Exists(tmpFaceFootFullFileName))
                     throw new Exception("未找到采煤工作面突出预测表单模板文件,请重新安装本产品");

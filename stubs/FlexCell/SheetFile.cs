@@ -52,7 +52,7 @@ namespace FlexCell
             try
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load(fileName);
+                using (FileStream stream = File.OpenRead(fileName)) doc.Load(stream); //a file name, not a URI
                 ReadSheet(doc.DocumentElement);
                 Filename = fileName;
                 return true;

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace WFPClient.Tests
 {
+    [Collection("WinForms")]
     public class BoresTests
     {
         /// <summary>The host's main window: the bore sheet tells it that a face's bores changed.</summary>
@@ -270,7 +271,8 @@ namespace WFPClient.Tests
             return null;
         }
 
-        /// <summary>Runs the action once on the first open form of that class, from a timer (so also within a modal dialog's loop).</summary>
+        /// <summary>Runs the action once on the first open form of that class, from a timer (so also within a modal dialog's loop);
+        /// a failing action closes the form, so that the test goes on to its checks.</summary>
         private static Timer WhenShown(string FormClass, Action<Form> Act)
         {
             Timer timer = new Timer();
@@ -281,7 +283,8 @@ namespace WFPClient.Tests
                 {
                     if (form.GetType().Name != FormClass || !form.Visible) continue;
                     timer.Stop();
-                    Act(form);
+                    try { Act(form); }
+                    catch (Exception) { form.Close(); }
                     return;
                 }
             };

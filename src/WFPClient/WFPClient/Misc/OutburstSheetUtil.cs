@@ -429,6 +429,7 @@ namespace IXVOTEC.MSRP.WFPClient
                             {
                                 CurInsertSqlCom.Parameters["@SheetType"].Value = 2;
                                 CurInsertSqlCom.ExecuteNonQuery();
+                                if (CurResultReader.IsDBNull(4)) continue;
                                 CurBoreCount = CurResultReader.GetInt32(2);
                                 CurSheet1 = (byte[])(CurResultReader.GetValue(4));
                                 CurInputCellList = CurResultReader.IsDBNull(6) ? "" : CurResultReader.GetString(6);
