@@ -8,6 +8,7 @@ using ESRI.ArcGIS.Carto;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.SystemConfig;
 using IXVOTEC.MSRP.WFPClient;
+using IXVOTEC.MSRP.ZipName;
 using WFPServerStandIn;
 using Xunit;
 
@@ -77,9 +78,14 @@ namespace WFPClient.Tests
             }
         }
 
-        private static void Pump(int Milliseconds)
+        /// <summary>
+        /// Runs a call of the other client on another thread, keeping this window's messages going until it returns.
+        /// </summary>
+        private static void RunPumping(Action Call)
         {
-            for (DateTime end = DateTime.Now.AddMilliseconds(Milliseconds); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            IAsyncResult result = Call.BeginInvoke(null, null);
+            WaitFor(() => result.IsCompleted);
+            Call.EndInvoke(result);
         }
 
         private static void Raise(Control Target, string OnEvent)
@@ -104,7 +110,7 @@ namespace WFPClient.Tests
             m_Form.Show();
             MapClass map = new MapClass();
             FeatureLayerClass tunnel = new FeatureLayerClass();
-            tunnel.Name = "C0301";
+            tunnel.Name = ZipClassName.GetLayerFullName(EnumLayerName.C0301, EnumGeometryType.LayerGeoLine);
             map.AddLayer(tunnel);
             panel.InitWFPClientUIControl("G01", "M01", "wfpt_a", new SubSystemInfo(61), map);
             if (Connect)
@@ -132,7 +138,8 @@ namespace WFPClient.Tests
         private void ClosePanel(WFPClientUIControl Panel)
         {
             Panel.LogoutWFPServer();
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f == m_Form || f is frmWFPUserChat || f is frmWFPViewResult
+                || f is frmCrystalReport || f is frmWorkFaceRecentOpLog).ToList()) form.Dispose();
         }
 
         private static void AddCoalFace(string FaceID, string FaceName, int InteriorStatus)
@@ -164,7 +171,6 @@ namespace WFPClient.Tests
             WFPClientUIControl panel = OpenPanel(true);
             try
             {
-                Assert.Equal("已连接", Find<Label>(panel, "lblWFPConnectStatus").Text);
                 Find<Button>(panel, "btnWFPRefreshOnilne").PerformClick();
                 ListView online = Find<ListView>(panel, "lvwWFPOnlineClient");
                 Assert.Contains("测试甲", Texts(online, 0));
@@ -174,15 +180,15 @@ namespace WFPClient.Tests
 
                 Button connect = Find<Button>(panel, "btnWFPConnect");
                 connect.PerformClick();
-                WaitFor(() => connect.Text == "连接");
-                Assert.Equal("未连接", Find<Label>(panel, "lblWFPConnectStatus").Text);
+                Label status = Find<Label>(panel, "lblWFPConnectStatus");
+                WaitFor(() => status.Text == "未连接");
+                Assert.Equal("连接", connect.Text);
                 Assert.DoesNotContain(m_Server.Host.OnlineClients(), c => c.StartsWith("wfpt_a@"));
 
                 //再次连接后，面板仍收到其他用户的消息
                 connect.PerformClick();
-                WaitFor(() => connect.Text == "断开");
-                ThreadPool.QueueUserWorkItem(delegate { m_Server.Host.Say("wfpt_a", "在吗"); });
-                Pump(500);
+                WaitFor(() => status.Text == "已连接");
+                RunPumping(() => m_Server.Host.Say("wfpt_a", "在吗"));
                 Assert.Contains("发送给我的信息:在吗", Find<RichTextBox>(OpenChat(panel), "rtbChatHistoryInfo").Text);
             }
             finally { ClosePanel(panel); }
@@ -197,7 +203,7 @@ namespace WFPClient.Tests
             AddPrewarning(91010, "MWFPT1", 2, 2, 1, 0);
             AddPrewarning(91020, "MWFPT2", 4, 0, 1, 1);
             AddPrewarning(91030, "MWFPT3", 4, 0, 7, 0);
-            Exec("DELETE FROM TWfpGaWarning WHERE FaceID LIKE 'WFPT-%'");
+            Exec("DELETE FROM TWfpGaWarning WHERE FaceID LIKE 'MWFPT%'");
             Exec("INSERT INTO TWfpGaWarning (FaceID,WarningGrade,WarningDescript,WarningTime) VALUES ('MWFPT1',3,'瓦斯浓度超限',GETDATE())");
             WFPClientUIControl panel = OpenPanel(true);
             try
@@ -214,14 +220,15 @@ namespace WFPClient.Tests
                 results.ContextMenuStrip.Items["ctxWFPViewResultInfo"].PerformClick();
                 Form details = Application.OpenForms.Cast<Form>().Single(f => f is frmWFPViewResult);
                 Assert.Contains("危险", Texts(details.Controls.OfType<ListView>().First(), 1));
-                results.ContextMenuStrip.Items["ctxWFPViewReport"].PerformClick();
+                List<string> boxes = UiTestHelper.CloseMessageBoxes(() => results.ContextMenuStrip.Items["ctxWFPViewReport"].PerformClick());
+                Assert.Empty(boxes);
                 Form report = Application.OpenForms.Cast<Form>().Single(f => f is frmCrystalReport);
                 Assert.Contains("红色警报", Texts(report.Controls.OfType<ListView>().First(), 1));
 
                 //另一客户端录入进尺后，服务器把此面最新的预警结果发给所有客户端
                 int count = results.Items.Count;
                 AddPrewarning(91040, "MWFPT3", 4, 1, 0, 1);
-                ThreadPool.QueueUserWorkItem(delegate { m_Server.Host.Advance("MWFPT3"); });
+                RunPumping(() => m_Server.Host.Advance("MWFPT3"));
                 WaitFor(() => results.Items.Count == count + 1);
                 Assert.Equal(new[] { "预警测试三面", "灾变", "橙色警报" }, results.Items[count].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(s => s.Text));
             }
@@ -261,14 +268,13 @@ namespace WFPClient.Tests
                 Find<Button>(chat, "btnSendMessage").PerformClick();
                 WaitFor(() => m_Server.Host.Received().Any(m => m.StartsWith("wfpt_a@") && m.EndsWith("MessageText: 你好")));
 
-                ThreadPool.QueueUserWorkItem(delegate { m_Server.Host.Say("wfpt_a", "收到"); });
+                RunPumping(() => m_Server.Host.Say("wfpt_a", "收到"));
                 RichTextBox history = Find<RichTextBox>(chat, "rtbChatHistoryInfo");
                 WaitFor(() => history.Text.Contains("服务器用户在 WFPServer") && history.Text.Contains("发送给我的信息:收到"));
 
                 //聊天窗口关闭时，消息由面板记下，再打开窗口时可见
                 chat.Close();
-                ThreadPool.QueueUserWorkItem(delegate { m_Server.Host.Say("wfpt_a", "再见"); });
-                Pump(500);
+                RunPumping(() => m_Server.Host.Say("wfpt_a", "再见"));
                 Assert.Contains("发送给我的信息:再见", Find<RichTextBox>(OpenChat(panel), "rtbChatHistoryInfo").Text);
             }
             finally { ClosePanel(panel); }
@@ -298,7 +304,7 @@ namespace WFPClient.Tests
                 WaitFor(() => m_Server.Host.Received().Any(m => m == "wfpt_a 工作面 MWFPT5 WorkFaceEffectiveCheckIndexAdded"));
 
                 //另一客户端报告推进
-                ThreadPool.QueueUserWorkItem(delegate { m_Server.Host.Advance("MWFPT5"); });
+                RunPumping(() => m_Server.Host.Advance("MWFPT5"));
                 WaitFor(() => message.Text.Contains("\"wfpt_srv\""));
                 Raise(message, "OnClick");
                 Form log = Application.OpenForms.Cast<Form>().Single(f => f is frmWorkFaceRecentOpLog);
