@@ -9,6 +9,8 @@ using IXVOTEC.MSRP.WFPCommon;
 using IXVOTEC.MSRP.ZipName;
 using XtremePropertyGrid;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
+using static WFPClient.Tests.UiTestHelper;
 
 namespace WFPClient.Tests
 {
@@ -213,26 +215,6 @@ namespace WFPClient.Tests
             return bore.BoreID;
         }
 
-        private static void Exec(string Sql, params object[] NameValues)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                SqlCommand cmd = new SqlCommand(Sql, conn);
-                for (int i = 0; i < NameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)NameValues[i], NameValues[i + 1]);
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        private static int Scalar(string Sql)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                return Convert.ToInt32(new SqlCommand(Sql, conn).ExecuteScalar());
-            }
-        }
-
         /// <summary>Opens the face in the bore sheet: 打开, then picks the face in the work face selector.</summary>
         private static FlexCell.Grid OpenFace(Form sheet, string FaceID)
         {
@@ -257,39 +239,6 @@ namespace WFPClient.Tests
         private static void TypeRow(FlexCell.Grid grid, int Row, params string[] Values)
         {
             for (int i = 0; i < Values.Length; i++) grid.Cell(Row, i + 1).Text = Values[i];
-        }
-
-        private static ToolStripItem FindToolItem(Control Root, string Name)
-        {
-            ToolStrip strip = Root as ToolStrip;
-            if (strip != null && strip.Items.Find(Name, true).Length > 0) return strip.Items.Find(Name, true)[0];
-            foreach (Control child in Root.Controls)
-            {
-                ToolStripItem item = FindToolItem(child, Name);
-                if (item != null) return item;
-            }
-            return null;
-        }
-
-        /// <summary>Runs the action once on the first open form of that class, from a timer (so also within a modal dialog's loop);
-        /// a failing action closes the form, so that the test goes on to its checks.</summary>
-        private static Timer WhenShown(string FormClass, Action<Form> Act)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.GetType().Name != FormClass || !form.Visible) continue;
-                    timer.Stop();
-                    try { Act(form); }
-                    catch (Exception) { form.Close(); }
-                    return;
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         /// <summary>Edits an item of the property grid the way a user does: selects its row, types the text, moves to the first row.</summary>

@@ -12,6 +12,7 @@ using IXVOTEC.MSRP.SystemConfig;
 using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.ZipName;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
 
 namespace WFPClient.Tests
 {
@@ -24,15 +25,6 @@ namespace WFPClient.Tests
         public HistoryTests()
         {
             TestDatabase.Ensure();
-        }
-
-        private static object Exec(string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                return new SqlCommand(sql, conn).ExecuteScalar();
-            }
         }
 
         private static string Table(EnumLayerName name)

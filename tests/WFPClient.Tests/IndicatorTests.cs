@@ -9,6 +9,7 @@ using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.WFPCommon;
 using IXVOTEC.MSRP.ZipName;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
 
 namespace WFPClient.Tests
 {
@@ -42,15 +43,6 @@ namespace WFPClient.Tests
                     for (int i = 1; i < type.Length; i++)
                         Exec("INSERT INTO PublicClassDictionary (TypeName,ClassCode,ClassName,TableEnum) VALUES ('" + type[0] + "'," + (i - 1) + ",'" + type[i] + "','" + tableEnum + "')");
                 Exec("INSERT INTO DestineFunc (FuncID,FuncEnName,FuncChName,PurposeType) VALUES (1,'GetDist','工作面距离',0)");
-            }
-        }
-
-        private static object Exec(string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                return new SqlCommand(sql, conn).ExecuteScalar();
             }
         }
 

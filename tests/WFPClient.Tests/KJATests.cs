@@ -12,6 +12,7 @@ using KJAServerStandIn;
 using IXVOTEC.MSRP.KJASystemInfo;
 using IXVOTEC.MSRP.WFPClient;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
 
 namespace WFPClient.Tests
 {
@@ -27,15 +28,6 @@ namespace WFPClient.Tests
         public KJATests()
         {
             TestDatabase.Ensure();
-        }
-
-        private static void Exec(string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPKJAConnInfo.KJAConnString))
-            {
-                conn.Open();
-                new SqlCommand(sql, conn).ExecuteNonQuery();
-            }
         }
 
         //一个传感器的采样值表，值为 (距 T0 的分钟数, 值)

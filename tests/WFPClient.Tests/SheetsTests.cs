@@ -11,6 +11,8 @@ using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.WFPCommon;
 using IXVOTEC.MSRP.ZipName;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
+using static WFPClient.Tests.UiTestHelper;
 
 namespace WFPClient.Tests
 {
@@ -308,68 +310,9 @@ namespace WFPClient.Tests
             return grid;
         }
 
-        private static object Exec(string Sql, params object[] NameValues)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                SqlCommand cmd = new SqlCommand(Sql, conn);
-                for (int i = 0; i < NameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)NameValues[i], NameValues[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static int Scalar(string Sql, params object[] NameValues)
-        {
-            return Convert.ToInt32(Exec(Sql, NameValues));
-        }
-
         private static string Text(string Sql)
         {
             return Convert.ToString(Exec(Sql), System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>A toolbar item (also one of a drop-down button) of the form.</summary>
-        private static ToolStripItem FindToolItem(Control Root, string Name)
-        {
-            ToolStrip strip = Root as ToolStrip;
-            if (strip != null) return FindToolItem(strip.Items, Name);
-            foreach (Control child in Root.Controls)
-            {
-                ToolStripItem item = FindToolItem(child, Name);
-                if (item != null) return item;
-            }
-            return null;
-        }
-
-        private static ToolStripItem FindToolItem(ToolStripItemCollection Items, string Name)
-        {
-            foreach (ToolStripItem item in Items)
-            {
-                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
-                ToolStripItem found = item.Name == Name ? item : dropDown == null ? null : FindToolItem(dropDown.DropDownItems, Name);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        /// <summary>Runs the action once on the first open form of that class, from a timer (so also within a modal dialog's loop).</summary>
-        private static Timer WhenShown(string FormClass, Action<Form> Act)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.GetType().Name != FormClass || !form.Visible) continue;
-                    timer.Stop();
-                    Act(form);
-                    return;
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         #endregion

@@ -3,6 +3,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Data.SqlClient;
+using IXVOTEC.MSRP.SystemConfig;
 using SqlServerStandIn;
 
 // Forms and remoting channels are shared by the whole run: the tests run one at a time.
@@ -53,6 +55,26 @@ namespace WFPClient.Tests
                 File.WriteAllText(file, settings);
                 Environment.SetEnvironmentVariable("MSRP_SETTINGS", file);
             }
+        }
+
+        /// <summary>
+        /// Runs a statement with parameters given as name, value, name, value...; returns the first column of the first row.
+        /// </summary>
+        public static object Exec(string Sql, params object[] NameValues)
+        {
+            Ensure();
+            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
+            {
+                conn.Open();
+                SqlCommand cmd = new SqlCommand(Sql, conn);
+                for (int i = 0; i < NameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)NameValues[i], NameValues[i + 1]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        public static int Scalar(string Sql, params object[] NameValues)
+        {
+            return Convert.ToInt32(Exec(Sql, NameValues));
         }
 
         private static int FreePort()

@@ -35,6 +35,51 @@ namespace WFPClient.Tests
             return texts;
         }
 
+        /// <summary>A toolbar item (also one of a drop-down button) of the form.</summary>
+        public static ToolStripItem FindToolItem(Control Root, string Name)
+        {
+            ToolStrip strip = Root as ToolStrip;
+            if (strip != null) return FindToolItem(strip.Items, Name);
+            foreach (Control child in Root.Controls)
+            {
+                ToolStripItem item = FindToolItem(child, Name);
+                if (item != null) return item;
+            }
+            return null;
+        }
+
+        private static ToolStripItem FindToolItem(ToolStripItemCollection Items, string Name)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+                ToolStripItem found = item.Name == Name ? item : dropDown == null ? null : FindToolItem(dropDown.DropDownItems, Name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Runs the action once on the first open form of that class, from a timer (so also within a modal dialog's loop);
+        /// a failing action closes the form, so that the test goes on to its checks.</summary>
+        public static Timer WhenShown(string FormClass, Action<Form> Act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in OpenForms())
+                {
+                    if (form.GetType().Name != FormClass || !form.Visible) continue;
+                    timer.Stop();
+                    try { Act(form); }
+                    catch (Exception) { form.Close(); }
+                    return;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         private static IEnumerable<Form> OpenForms()
         {
             foreach (Form form in Application.OpenForms) yield return form;

@@ -11,6 +11,7 @@ using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.ZipName;
 using WFPServerStandIn;
 using Xunit;
+using static WFPClient.Tests.TestDatabase;
 
 namespace WFPClient.Tests
 {
@@ -26,11 +27,11 @@ namespace WFPClient.Tests
         public WFPServerFixture()
         {
             TestDatabase.Ensure();
-            WFPTests.Exec("DELETE FROM MetaSubSystemInfo WHERE SubSystemID=61");
-            WFPTests.Exec("INSERT INTO MetaSubSystemInfo (SubSystemID,SubSystemCaption) VALUES (61,'预警测试子系统')");
-            WFPTests.Exec("DELETE FROM SDEGGG_W_USERINFO WHERE LoginID LIKE 'wfpt_%'");
-            WFPTests.Exec("INSERT INTO SDEGGG_W_USERINFO (LoginID,Name) VALUES ('wfpt_a','测试甲')");
-            WFPTests.Exec("INSERT INTO SDEGGG_W_USERINFO (LoginID,Name) VALUES ('wfpt_srv','服务器用户')");
+            TestDatabase.Exec("DELETE FROM MetaSubSystemInfo WHERE SubSystemID=61");
+            TestDatabase.Exec("INSERT INTO MetaSubSystemInfo (SubSystemID,SubSystemCaption) VALUES (61,'预警测试子系统')");
+            TestDatabase.Exec("DELETE FROM SDEGGG_W_USERINFO WHERE LoginID LIKE 'wfpt_%'");
+            TestDatabase.Exec("INSERT INTO SDEGGG_W_USERINFO (LoginID,Name) VALUES ('wfpt_a','测试甲')");
+            TestDatabase.Exec("INSERT INTO SDEGGG_W_USERINFO (LoginID,Name) VALUES ('wfpt_srv','服务器用户')");
             m_Domain = AppDomain.CreateDomain("WFPServer", null, AppDomain.CurrentDomain.SetupInformation);
             Host = (WFPServerHost)m_Domain.CreateInstanceAndUnwrap(typeof(WFPServerHost).Assembly.FullName, typeof(WFPServerHost).FullName);
             Host.Start(TestDatabase.WFPServerPort, "wfpt_srv");
@@ -51,15 +52,6 @@ namespace WFPClient.Tests
         public WFPTests(WFPServerFixture Server)
         {
             m_Server = Server;
-        }
-
-        public static void Exec(string Sql)
-        {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                new SqlCommand(Sql, conn).ExecuteNonQuery();
-            }
         }
 
         private static T Find<T>(Control Root, string Name) where T : Control
