@@ -41,6 +41,7 @@ namespace WFPHost
             m_StatusBoard.Height = 200;
             m_SensorPanel.Dock = DockStyle.Left;
             m_SensorPanel.Width = 360;
+            m_ToolBar.LayoutStyle = ToolStripLayoutStyle.Flow;   //every command in sight: the toolbar wraps rather than overflows
             Controls.Add(m_MapView);
             Controls.Add(m_SensorPanel);
             Controls.Add(m_WFPPanel);

@@ -49,7 +49,7 @@ namespace IXVOTEC.MSRP.WFPCommon
 
         /// <summary>
         /// 工作面以突出预测表单输入的两个指标（集群指标表中 IsSheetInput=1 的在用指标），按表单的指标组合代码：
-        /// K1 与 Δh2 为 3，K1 与 S（Smax）为 4，Δh2 与 S（Smax）为 5；不是这三种组合时为 0
+        /// K1 与 Δh2 为 3，K1 与 S（Smax）为 4（采煤面 7），Δh2 与 S（Smax）为 5（采煤面 8）；不是这三种组合时为 0
         /// </summary>
         public int Get2DefaultValueSetting()
         {
@@ -72,8 +72,9 @@ namespace IXVOTEC.MSRP.WFPCommon
                 }
             }
             if (HasK1 && HasH2) return 3;
-            if (HasK1 && HasS) return 4;
-            if (HasH2 && HasS) return 5;
+            bool IsCoalFace = m_WorkFaceType == EnumWorkFaceType.CoalFace;
+            if (HasK1 && HasS) return IsCoalFace ? 7 : 4;
+            if (HasH2 && HasS) return IsCoalFace ? 8 : 5;
             return 0;
         }
     }

@@ -1,7 +1,9 @@
-// SQL Server stand-in: the console program. Usage: SqlServerStandIn.exe <port> [<database file>] [<schema.sql>]
+// SQL Server stand-in: the console program. Usage: SqlServerStandIn.exe <port> [<database file>] [<schema.sql> [<data.sql> ...]]
 // Without a database file (or with "" or ":memory:") the data lives in a temporary database removed at the end.
+// The T-SQL files after the schema (e.g. db/data.sql, the reference rows) are run once, when the database is new.
 // Runs until SIGINT (Ctrl+C) or SIGTERM.
 using System;
+using System.IO;
 
 namespace SqlServerStandIn
 {
@@ -14,12 +16,26 @@ namespace SqlServerStandIn
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: SqlServerStandIn.exe <port> [<database file>] [<schema.sql>]");
+                Console.Error.WriteLine("usage: SqlServerStandIn.exe <port> [<database file>] [<schema.sql> [<data.sql> ...]]");
                 return 1;
             }
             string file = args.Length > 1 && args[1] != ":memory:" ? args[1] : null;
-            TdsServer server = new TdsServer(port, file, args.Length > 2 ? args[2] : null);
+            bool isNew = file == null || !File.Exists(file) || new FileInfo(file).Length == 0;
+            TdsServer server = new TdsServer(port, file, args.Length > 2 && args[2] != "" ? args[2] : null);
             server.Start();
+            for (int i = 3; i < args.Length && isNew; i++)
+            {
+                try { server.RunScript(File.ReadAllText(args[i])); }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine(args[i] + ": " + e.Message);
+                    server.Stop();
+                    if (file != null)   // not left half loaded: the next start creates it again
+                        foreach (string f in new string[] { file, file + "-wal", file + "-shm" })
+                            if (File.Exists(f)) File.Delete(f);
+                    return 1;
+                }
+            }
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + server.Port + ", database " + server.DatabaseFile);
             // wait for SIGINT or SIGTERM through Mono.Posix (Mono's own), then stop
             Type signal = Type.GetType("Mono.Unix.UnixSignal" + Posix, true), signum = Type.GetType("Mono.Unix.Native.Signum" + Posix, true);

@@ -51,6 +51,16 @@ namespace SqlServerStandIn
             t.Start();
         }
 
+        /// <summary>Runs a T-SQL script (e.g. the reference rows after the schema) on the started database;
+        /// stops at the first failing statement with its message.</summary>
+        public void RunScript(string sql)
+        {
+            string error;
+            using (DbConnection conn = m_Engine.Open())
+                m_Engine.Execute(conn, sql, null, out error);
+            if (error != null) throw new InvalidOperationException(error);
+        }
+
         public void Stop()
         {
             if (m_Listener == null) return;

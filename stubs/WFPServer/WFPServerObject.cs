@@ -42,7 +42,10 @@ namespace WFPServerStandIn
                     foreach (Delegate one in handlers.GetInvocationList())
                     {
                         WFPListenerBase client = one.Target as WFPListenerBase;
-                        if (client != null && !clients.Contains(client)) clients.Add(client);
+                        if (client == null || clients.Contains(client)) continue;
+                        try { string id = client.UserLoginID; }   //a client gone without logging out
+                        catch { DropClient(client); continue; }
+                        clients.Add(client);
                     }
                 }
                 return clients;

@@ -315,7 +315,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (sender is WFPListenerBase)
                 {
                     WFPListenerBase Client = sender as WFPListenerBase;
-                    if (Client.ClientName != ClientName)
+                    if (Client.ClientName != ClientName || Client.UserLoginID != UserLoginID)
                         RecievedClient = Client;
                     else
                     {
