@@ -22,29 +22,7 @@ namespace IXVOTEC.MSRP.WFPCommon
         /// </summary>
         public List<WFPGuiBaseInfo> GetAllGuiInfo(bool MustIsUsing)
         {
-            string strUsed = MustIsUsing ? " AND IsUsed=1" : "";
-            List<KeyValuePair<int, EnumGuiPropertyType>> pIDs = new List<KeyValuePair<int, EnumGuiPropertyType>>();
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                SqlCommand cmd = new SqlCommand("SELECT GuiID,PropertyType FROM " + WFPGuiBaseInfo.TableName
-                    + " WHERE GuiID IN (SELECT GuiID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.WorkFaceGuiDef) + " WHERE FaceID=@FaceID" + strUsed
-                    + ") OR GuiID IN (SELECT GuiID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.WorkFaceGuiQunDef) + " WHERE FaceID=@FaceID" + strUsed
-                    + ") ORDER BY GuiID", conn);
-                cmd.Parameters.AddWithValue("@FaceID", m_WorkFaceCode);
-                using (SqlDataReader rd = cmd.ExecuteReader())
-                {
-                    while (rd.Read())
-                        pIDs.Add(new KeyValuePair<int, EnumGuiPropertyType>(Convert.ToInt32(rd[0]), (EnumGuiPropertyType)WFPGuiBaseInfo.ToInt(rd[1])));
-                }
-            }
-            List<WFPGuiBaseInfo> pList = new List<WFPGuiBaseInfo>();
-            foreach (KeyValuePair<int, EnumGuiPropertyType> p in pIDs)
-            {
-                if (p.Value == EnumGuiPropertyType.Qualitative) pList.Add(new QulGuiInfo(p.Key));
-                else pList.Add(new QunGuiInfo(p.Key));
-            }
-            return pList;
+            return GetAllCommonGuiInfo(MustIsUsing);
         }
 
         /// <summary>
