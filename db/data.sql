@@ -71,6 +71,8 @@ INSERT INTO QunGuiDef (GuiID, QunValue, CompSign, IsUsed, DefPerson, DefTime, Re
 -- log in as, and a second so that two clients of the prewarning server can see each other.
 INSERT INTO SDEGGG_W_USERINFO (LoginID, Name) VALUES ('admin', '系统管理员');
 INSERT INTO SDEGGG_W_USERINFO (LoginID, Name) VALUES ('wfp', '预警员');
+-- the console user of the WFP server stand-in (it logs in to the server as the clients do)
+INSERT INTO SDEGGG_W_USERINFO (LoginID, Name) VALUES ('wfpserver', '预警服务器');
 
 -- the mine of the settings (MineCode, MineName)
 INSERT INTO CurMine (MineCode, MineName) VALUES ('M01', '示范煤矿');
@@ -105,19 +107,19 @@ INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (4, '温度');
 -- choosing a work face, and the faces come from the platform's work face management, which is not part of this
 -- project. The status board lists the faces of the prewarning cycle (ep_DugFace, ep_CoalFace; 1 designed).
 INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('J01', '1号煤巷掘进工作面', 1, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
-INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('C01', '1号采煤工作面', 2, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
+INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('M01', '1号采煤工作面', 2, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
 INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('S01', '1号石门工作面', 3, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
 INSERT INTO ep_DugFace (DugFaceID, InteriorStatus) VALUES ('J01', 1);
 INSERT INTO ep_DugFace (DugFaceID, InteriorStatus) VALUES ('S01', 1);
-INSERT INTO ep_CoalFace (CoalFaceID, InteriorStatus) VALUES ('C01', 1);
+INSERT INTO ep_CoalFace (CoalFaceID, InteriorStatus) VALUES ('M01', 1);
 -- the newest shift log of each face (entered by the production department's system, not this plug-in): bores,
 -- forecast sheets and indicator data belong to it; without one the forms refuse ("还未开始作业").
 INSERT INTO DugLog (DugLogID, DugFaceID, DugDate, DugClassID, DugLength, TotalLength, DugTaskType) VALUES (1, 'J01', '2008-01-02', 1, 4, 4, 1);
 INSERT INTO DugLog (DugLogID, DugFaceID, DugDate, DugClassID, DugLength, TotalLength, DugTaskType) VALUES (2, 'S01', '2008-01-02', 1, 3, 3, 1);
-INSERT INTO CoalLog (CoalLogID, CoalFaceID, CoalDate, CoalClassID, MTunLength, WTunLength, TotalMLength, TotalWLength, MTunLengthNo, WTunLengthNo) VALUES (1, 'C01', '2008-01-02', 1, 2, 2, 2, 2, 0, 0);
+INSERT INTO CoalLog (CoalLogID, CoalFaceID, CoalDate, CoalClassID, MTunLength, WTunLength, TotalMLength, TotalWLength, MTunLengthNo, WTunLengthNo) VALUES (3, 'M01', '2008-01-02', 1, 2, 2, 2, 2, 0, 0);
 -- the tunnels of the faces: features 71 and 72 of the layer AuxSystemTunnel of the sample map (examples/WFPHost/mine.map);
 -- the two indicator search tools (沿巷道方向指标查询, 沿时间指标查询) offer them
 INSERT INTO DesignTunnelInfo (DugFaceID, ConstructTunID, ConstructTunName, DesignTunID, DesignTunName) VALUES ('J01', '71', '1号煤巷', '1', '1号煤巷设计巷道');
 INSERT INTO DesignTunnelInfo (DugFaceID, ConstructTunID, ConstructTunName, DesignTunID, DesignTunName) VALUES ('S01', '72', '1号石门', '', '');
-INSERT INTO EnumCoalTunRelation (CoalTunID, TunNum, TunID, TunName) VALUES ('C0101', 1, '71', '1号采煤工作面机巷');
-INSERT INTO EnumCoalTunRelation (CoalTunID, TunNum, TunID, TunName) VALUES ('C0102', 2, '72', '1号采煤工作面风巷');
+INSERT INTO EnumCoalTunRelation (CoalTunID, TunNum, TunID, TunName) VALUES ('M0101', 1, '71', '1号采煤工作面机巷');
+INSERT INTO EnumCoalTunRelation (CoalTunID, TunNum, TunID, TunName) VALUES ('M0102', 2, '72', '1号采煤工作面风巷');
