@@ -4,10 +4,12 @@ using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.SystemUI;
 using IXVOTEC.MSRP.BaseCommandAndTool;
+using IXVOTEC.MSRP.MapLayerManagerLib;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.SubSystemManager;
 using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.WFPCommon;
+using IXVOTEC.MSRP.ZipName;
 
 namespace WFPHost
 {
@@ -62,7 +64,12 @@ namespace WFPHost
         /// </summary>
         public void AdvanceWorkFace(object WorkFace, EnumWorkFaceAdvanceType AdvanceType, bool IsNeedSnatchMap)
         {
-            m_WFPPanel.AdvanceWorkFace(WorkFace is WorkFaceBaseInfo ? ((WorkFaceBaseInfo)WorkFace).WorkFaceCode : (string)WorkFace);
+            string workFaceCode = WorkFace is WorkFaceBaseInfo ? ((WorkFaceBaseInfo)WorkFace).WorkFaceCode : (string)WorkFace;
+            //the form asking is still open as a modal dialog, so the panel is disabled: hand the advance to its proxy
+            if (m_WFPPanel.IsConnectServer)
+                m_WFPPanel.CurWFPClientProxy.AdvanceWorkFace(workFaceCode, AdvanceType);
+            else
+                m_WFPPanel.AdvanceWorkFace(workFaceCode);
         }
 
         /// <summary>
@@ -100,6 +107,12 @@ namespace WFPHost
             m_ToolBar.Items.Add(new ToolStripSeparator());
             AddCommand("IXVOTEC.MSRP.WFPClient.GuiDistenceSearchTool");
             AddCommand("IXVOTEC.MSRP.WFPClient.GuiTimeSearchTool");
+            //the plug-in's bore creation interface (钻孔新建接口), which the platform calls
+            m_ToolBar.Items.Add(new ToolStripButton("新建钻孔", null, delegate
+            {
+                frmCreateBore.CreateBore(this, m_UserLoginID, MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_Map,
+                    ZipClassName.GetLayerFullName(EnumLayerName.Tunnel, EnumGeometryType.PolyLine)));
+            }));
         }
 
         private void AddCommand(string ClassID)

@@ -20,6 +20,8 @@ namespace WFPHost
             }
             ZipClassName.MineCode = args[1];
             IMap map = args.Length > 3 ? MapClass.LoadFromFile(args[3]) : new MapClass();
+            //the MSRP platform runs under the Chinese culture
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
             Application.EnableVisualStyles();
             Application.Run(new MainForm(args[0], args[1], args[2], map));
         }

@@ -1097,7 +1097,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         WorkFaceBaseInfo CurWorkFaceInfo = new WorkFaceBaseInfo(CurReader[0].ToString());
                         string CurWorkFaceName = CurWorkFaceInfo.WorkFaceName;
                         string CurDescription = CurReader.IsDBNull(2) ? "" : CurReader[2].ToString();
-                        string CurTime = CurReader.IsDBNull(3) ? "未知" : CurReader.GetDateTime(3).ToString("dd日hh时mm分");
+                        string CurTime = CurReader.IsDBNull(3) ? "未知" : CurReader.GetDateTime(3).ToString("dd日HH时mm分");
 
                         string[] CurValue = new string[] { CurWorkFaceName, WarningState, CurDescription, CurTime };
                         ListViewItem CurLVItem = new ListViewItem(CurValue);
@@ -1143,7 +1143,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         lstGasExplodeForecastResultInfo[i].WorkFaceBaseInfo.WorkFaceName, 
                         WarningState,
                         lstGasExplodeForecastResultInfo[i].ExplosionSynDescription,
-                        lstGasExplodeForecastResultInfo[i].ExplosionSynTime.ToString("dd日hh时mm分") };
+                        lstGasExplodeForecastResultInfo[i].ExplosionSynTime.ToString("dd日HH时mm分") };
                     ListViewItem CurLVItem = new ListViewItem(CurValue);
                     lvGasExplosionForecastResult.Items.Add(CurLVItem);
                 }

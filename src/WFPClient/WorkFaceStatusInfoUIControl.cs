@@ -107,22 +107,22 @@ namespace IXVOTEC.MSRP.WFPClient
                 switch (pWorkFaceStateUpDateArgs.WorkFaceStatusUpdateType)
                 {
                     case EnumWorkFaceStatusUpdateType.WorkFaceEffectiveCheckIndexAdded:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了新的进尺";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了新的进尺";
                         break;
                     case EnumWorkFaceStatusUpdateType.WorkFaceCreated:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "创建了工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "创建了工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"";
                         break;
                     case EnumWorkFaceStatusUpdateType.CoalFeceDrillingCreated:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "新建了钻孔";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "新建了钻孔";
                         break;
                     case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "定义了指标";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "定义了指标";
                         break;
                     case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded_WarningHasBuild:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了指标并预警";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了指标并预警";
                         break;
                     case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded_WarningHasNOTBuild:
-                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日hh点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了指标但未预警";
+                        lblShowMessage.Text = pWorkFaceStateUpDateArgs.SendTime.ToString("yyyy年MM月dd日HH点mm分") + "\"" + oWFPListenerBase.UserLoginID + "\"" + "在工作面:\"" + pWorkFaceBaseInfo.WorkFaceName + "\"" + "录入了指标但未预警";
                         break;
                     default:
                         break;
@@ -140,7 +140,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         //在列表空间中修改工作面状态
                         ListViewItem liWorkFace = new ListViewItem(pWorkFaceBaseInfo.WorkFaceCode);//工作面编码的Item
                         ListViewItem liWorkFaceTemp = new ListViewItem();
-                        int liIndex = 0;
+                        int liIndex = -1;
                         for (int i = 0; i < this.lstbAllWorkFace.Items.Count; i++)
                         {
                             liWorkFaceTemp = this.lstbAllWorkFace.Items[i];
@@ -149,6 +149,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                 liIndex = i;
                             }
                         }
+                        if (liIndex < 0) return;
                         ListViewItem l1 = this.lstbAllWorkFace.Items[liIndex];
                         //修改工作面状态信息
                         //1取得工作面信息
@@ -173,7 +174,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         //1寻找状态变化的工作面pWorkFaceBaseInfo.WorkFaceID
                         ListViewItem liWorkFace = new ListViewItem(pWorkFaceBaseInfo.WorkFaceCode);//工作面编码的Item
                         ListViewItem liWorkFaceTemp = new ListViewItem();
-                        int liIndex = 0;
+                        int liIndex = -1;
                         for (int i = 0; i < this.lstbAllWorkFace.Items.Count; i++)
                         {
                             liWorkFaceTemp = this.lstbAllWorkFace.Items[i];
@@ -182,6 +183,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                 liIndex = i;
                             }
                         }
+                        if (liIndex < 0) return;
                         ListViewItem l1 = this.lstbAllWorkFace.Items[liIndex];
                         //修改工作面状态信息
                         //1取得工作面信息

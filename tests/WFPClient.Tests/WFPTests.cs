@@ -304,6 +304,12 @@ namespace WFPClient.Tests
                 Assert.Equal(new[] { "wfpt_a", "wfpt_srv" }, Texts(ops, 1));
                 Assert.Equal(new[] { "录入推进日志", "录入推进日志" }, Texts(ops, 3));
 
+                //不在列表中的工作面推进：列表不变
+                List<string> firstRow = faces.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToList();
+                RunPumping(() => m_Server.Host.Advance("MWFPT9"));
+                WaitFor(() => message.Text.EndsWith("在工作面:\"\"录入了新的进尺"));
+                Assert.Equal(firstRow, faces.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+
                 //双击一行打开此面的状态窗口
                 List<string> shown = new List<string>();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();

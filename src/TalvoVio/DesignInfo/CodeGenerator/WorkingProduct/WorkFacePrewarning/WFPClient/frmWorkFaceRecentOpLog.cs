@@ -55,7 +55,7 @@ namespace IXVOTEC.MSRP.WFPClient
             while (enumerator.MoveNext())
             {
                 string Name = enumerator.Current.Value.UserLoginID;
-                string Time = enumerator.Current.Key.SendTime.ToString("yyyy-MM-dd hh-mm");
+                string Time = enumerator.Current.Key.SendTime.ToString("yyyy-MM-dd HH-mm");
                 string WorkFace = enumerator.Current.Key.WorkFaceBaseInfo.WorkFaceName;
                 string Behavior = "";
                 switch (enumerator.Current.Key.WorkFaceStatusUpdateType)
