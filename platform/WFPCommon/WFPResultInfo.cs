@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.SystemConfig;
@@ -165,28 +164,5 @@ namespace IXVOTEC.MSRP.WFPCommon
         public EnumExplosionSynGrade ExplosionSynGrade { get { return m_ExplosionSynGrade; } }
         public string ExplosionSynDescription { get { return m_ExplosionSynDescription; } }
         public DateTime ExplosionSynTime { get { return m_ExplosionSynTime; } }
-
-        /// <summary>
-        /// 读出所有工作面的瓦斯爆炸预警结果
-        /// </summary>
-        public static List<GasExplodeForecastResultInfo> GetAllGasExplodeForecastResult()
-        {
-            List<GasExplodeForecastResultInfo> list = new List<GasExplodeForecastResultInfo>();
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                SqlCommand cmd = new SqlCommand("SELECT FaceID,WarningGrade,WarningDescript,WarningTime FROM "
-                    + ZipClassName.GetLayerFullName(EnumLayerName.TWfpGaWarning), conn);
-                using (SqlDataReader reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                        list.Add(new GasExplodeForecastResultInfo(new WorkFaceBaseInfo(reader.GetString(0)),
-                            reader.IsDBNull(1) ? EnumExplosionSynGrade.Normal : (EnumExplosionSynGrade)reader.GetInt32(1),
-                            reader.IsDBNull(2) ? "" : reader.GetString(2),
-                            reader.IsDBNull(3) ? DatabaseUtil.CErrorDate : reader.GetDateTime(3)));
-                }
-            }
-            return list;
-        }
     }
 }

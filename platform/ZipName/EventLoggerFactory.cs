@@ -13,7 +13,6 @@ namespace IXVOTEC.MSRP.ZipName
         {
             m_LogFile = LogFile;
         }
-        public string LogFile { get { return m_LogFile; } }
         public void LogEvent(Exception ex)
         {
             try

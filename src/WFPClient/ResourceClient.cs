@@ -1,4 +1,3 @@
-// Missing project class (not in the first commit): the client's image resources that the forms read; the images are blank placeholders in ResourceClient.resx.
 using System.Drawing;
 using System.Resources;
 

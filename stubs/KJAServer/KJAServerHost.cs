@@ -14,8 +14,6 @@ using IXVOTEC.MSRP.KJASystemInfo;
 using IXVOTEC.MSRP.SystemConfig;
 using IXVOTEC.MSRP.WFPCommon;
 using MSRPCommon.DBOperation;
-using TCommonSet.Communication;
-using WFPCommon.KJAInterfaceClass;
 
 namespace KJAServerStandIn
 {

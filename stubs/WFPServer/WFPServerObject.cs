@@ -63,7 +63,7 @@ namespace WFPServerStandIn
             WorkFaceStatusUpdateArgs status = new WorkFaceStatusUpdateArgs(face, updateType);
             PrewarningEventArgs warning = preMasterID < 0 ? null
                 : new PrewarningEventArgs(new WFSirenResultInfo(preMasterID), new WFForecastResultInfo(preMasterID));
-            List<GasExplodeForecastResultInfo> gasResults = GasExplodeForecastResultInfo.GetAllGasExplodeForecastResult();
+            List<GasExplodeForecastResultInfo> gasResults = GetAllGasExplodeForecastResult();
             Console.WriteLine("{0:HH:mm:ss} {1}@{2} 推进了工作面 {3} ({4})", DateTime.Now, Sender.UserLoginID, Sender.ClientName, WorkFaceCode, AdvanceType);
             //在另一线程上通知客户端：报告者此时还在等待本方法返回
             ThreadPool.QueueUserWorkItem(delegate
@@ -111,6 +111,29 @@ namespace WFPServerStandIn
                 object id = cmd.ExecuteScalar();
                 return id == null ? -1 : Convert.ToInt32(id);
             }
+        }
+
+        /// <summary>
+        /// 读出所有工作面的瓦斯爆炸预警结果
+        /// </summary>
+        private static List<GasExplodeForecastResultInfo> GetAllGasExplodeForecastResult()
+        {
+            List<GasExplodeForecastResultInfo> list = new List<GasExplodeForecastResultInfo>();
+            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
+            {
+                conn.Open();
+                SqlCommand cmd = new SqlCommand("SELECT FaceID,WarningGrade,WarningDescript,WarningTime FROM "
+                    + ZipClassName.GetLayerFullName(EnumLayerName.TWfpGaWarning), conn);
+                using (SqlDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                        list.Add(new GasExplodeForecastResultInfo(new WorkFaceBaseInfo(reader.GetString(0)),
+                            reader.IsDBNull(1) ? EnumExplosionSynGrade.Normal : (EnumExplosionSynGrade)reader.GetInt32(1),
+                            reader.IsDBNull(2) ? "" : reader.GetString(2),
+                            reader.IsDBNull(3) ? DatabaseUtil.CErrorDate : reader.GetDateTime(3)));
+                }
+            }
+            return list;
         }
 
         /// <summary>

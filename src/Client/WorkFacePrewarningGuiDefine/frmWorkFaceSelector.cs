@@ -1,4 +1,3 @@
-// Missing project class (not in the first commit): the work face picker that the forms call, written from its callers.
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,5 +1,3 @@
-// Missing project class (not in the first commit): the form of the command 定量指标临界值维护 (GuiQunValueDefine), written from its caller,
-// its name and the critical-value rows (QunGuiDef) that frmWorkFaceGuiDefine reads.
 using System;
 using System.Collections;
 using System.Data.SqlClient;

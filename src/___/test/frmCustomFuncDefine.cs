@@ -1,4 +1,3 @@
-// Missing project class (not in the first commit): the editor of a quantitative indicator's custom function expression, written from its caller frmBaseGuiDefine.
 using System;
 using System.Windows.Forms;
 using IXVOTEC.MSRP.WFPCommon;

@@ -862,7 +862,8 @@ namespace IXVOTEC.MSRP.WFPClient
             if (pTable != null)
             {
                 //末尾加一个时间最大的哨兵行，使最后一个时间段也结束并计入最后一个采样
-                pTable = pTable.Copy(); pTable.Rows.Add(0.0, DateTime.MaxValue);
+                pTable = pTable.Copy();
+                pTable.Rows.Add(0.0, DateTime.MaxValue);
                 if (rdbMin.Checked)
                 {
                     SortedList<DateTime, double> MinSortedList = AnalyseForMinData(pTable);

@@ -1,3 +1,4 @@
+// Stand-in for the mine-monitoring (KJA) data server: reads the newest value of each sensor of a mine from the KJA database.
 using System;
 using System.Collections;
 using System.Data;
@@ -6,7 +7,7 @@ using IXVOTEC.MSRP.KJACommon;
 using IXVOTEC.MSRP.KJASystemInfo;
 using MSRPCommon.DBOperation;
 
-namespace WFPCommon.KJAInterfaceClass
+namespace KJAServerStandIn
 {
     /// <summary>
     /// 从监测系统数据库读取传感器实时值

@@ -1,9 +1,10 @@
+// Stand-in for the mine-monitoring (KJA) data server: the remoting object that the clients subscribe to.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using IXVOTEC.MSRP.KJACommon;
 
-namespace TCommonSet.Communication
+namespace KJAServerStandIn
 {
     /// <summary>
     /// 监测系统数据服务器发布的远程对象：保存订阅的客户端，向它们广播实时数据
