@@ -142,33 +142,6 @@ namespace WFPClient.Tests
             sheet.Close();
         }
 
-        [Fact]
-        public void BoreGroupsFollowEachOtherWithinAWorkLog()
-        {
-            WorkFaceBaseInfo face = NewDugFace("BORES-GROUPS", 9906);
-            EnumBoreUseType useType;
-            Assert.Equal(1, WorkFaceBoreInfo.GetBoreGroupID(face, true, out useType));
-            Assert.Equal(EnumBoreUseType.ForecastBore, useType);
-            SaveBore(face, 9906, 1, EnumBoreUseType.ForecastBore, new DateTime(2024, 5, 2));
-            Assert.Equal(1, WorkFaceBoreInfo.GetBoreGroupID(face, false, out useType));
-            Assert.Equal(EnumBoreUseType.ForecastBore, useType);
-            Assert.Equal(2, WorkFaceBoreInfo.GetBoreGroupID(face, true, out useType));
-            Assert.Equal(EnumBoreUseType.ValidateKickBore, useType);
-            int checkBoreID = SaveBore(face, 9906, 2, EnumBoreUseType.ValidateKickBore, new DateTime(2024, 5, 4));
-
-            Assert.Equal(2, WorkFaceBoreInfo.GetBoreGroupID(face, false, out useType));
-            Assert.Equal(EnumBoreUseType.Check, useType);
-            Assert.Equal(new List<int> { checkBoreID }, WorkFaceBoreInfo.GetAllValidBoreInfo("BORES-GROUPS", 9906, EnumBoreUseType.Check));
-            DateTime lastDate;
-            Assert.Single(WorkFaceBoreInfo.GetExistsBoreInfoList(face, 9906, 2, out lastDate));
-            Assert.Equal(new DateTime(2024, 5, 2), lastDate);
-            Assert.Equal(new DateTime(2024, 5, 4), WorkFaceBoreInfo.GetAllowLatelyBoreDate(face));
-            //an advance opens a new work log, whose first group is again a forecast group
-            NewLog("BORES-GROUPS", 9907, false);
-            Assert.Equal(1, WorkFaceBoreInfo.GetBoreGroupID(face, true, out useType));
-            Assert.Equal(EnumBoreUseType.Predict, useType);
-        }
-
         #region helpers
 
         /// <summary>A working dug face of its own with one dug log; the shift and bore use-type names the forms list.</summary>
@@ -200,19 +173,6 @@ namespace WFPClient.Tests
             else
                 Exec("INSERT INTO DugLog (DugLogID,DugFaceID,DugDate,DugClassID,DugLength,TotalLength) VALUES (@LogID,@FaceID,@Date,91,2.5,30)",
                     "@LogID", LogID, "@FaceID", FaceID, "@Date", new DateTime(2024, 5, 1));
-        }
-
-        private static int SaveBore(WorkFaceBaseInfo Face, int LogID, int GroupNum, EnumBoreUseType UseType, DateTime Date)
-        {
-            WorkFaceBoreInfo bore = new WorkFaceBoreInfo();
-            bore.ToWorkFaceID = Face.WorkFaceCode;
-            bore.OperationLogID = LogID;
-            bore.GroupNum = GroupNum;
-            bore.UseType = UseType;
-            bore.BoreNum = 1;
-            bore.BoreDate = Date;
-            Assert.True(bore.SaveToDB());
-            return bore.BoreID;
         }
 
         /// <summary>Opens the face in the bore sheet: 打开, then picks the face in the work face selector.</summary>

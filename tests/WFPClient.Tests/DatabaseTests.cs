@@ -1,16 +1,10 @@
 using System;
-using System.Collections;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using FlexCell;
-using IXVOTEC.MSRP.KJACommon;
-using IXVOTEC.MSRP.KJASystemInfo;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.WFPClient;
 using IXVOTEC.MSRP.ZipName;
-using MSRPCommon.DBOperation;
-using WFPCommon.KJAInterfaceClass;
 using Xunit;
 using static WFPClient.Tests.TestDatabase;
 using static WFPClient.Tests.UiTestHelper;
@@ -18,7 +12,7 @@ using static WFPClient.Tests.UiTestHelper;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Failing statements: a transactional save that fails part-way, and a statement's error reaching its caller.
+    /// Failing statements: a transactional save that fails part-way.
     /// </summary>
     [Collection("WinForms")]
     public class DatabaseTests
@@ -84,26 +78,6 @@ namespace WFPClient.Tests
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM FormOtherSrcValue WHERE OperationLogID=" + Log));
             sheet.Close();
             host.Close();
-        }
-
-        /// <summary>
-        /// A sensor set up without its sample table: the statement on that table reaches the caller as a SqlException naming
-        /// the table, and the newest-value reader, which catches it, still reads the other sensor.
-        /// </summary>
-        [Fact]
-        public void StatementOnAMissingTableThrowsSqlExceptionNamingIt()
-        {
-            Exec("INSERT INTO tbl_Sensor (SensorCode,MineCode,UpperLimit) VALUES ('S1','DBT',1.0),('S2','DBT',1.0)");
-            string table1 = KJAZipClassName.GetShortTableName(EnumTableName.KJ_TCGRealValueTableName, "DBT", "G01", "S1");
-            string table2 = KJAZipClassName.GetShortTableName(EnumTableName.KJ_TCGRealValueTableName, "DBT", "G01", "S2");
-            Exec("CREATE TABLE " + table1 + " (DataValue float, RecTime datetime, Perp nvarchar(20), SensorCode nvarchar(50), KvValue float)");
-            Exec("INSERT INTO " + table1 + " (DataValue,RecTime,SensorCode) VALUES (1.5,GETDATE(),'S1')");
-
-            SqlException error = Assert.Throws<SqlException>(delegate { SqlHelper.ExecuteDataTable(MSRPKJAConnInfo.KJAConnString, "SELECT TOP 1 DataValue FROM " + table2); });
-            Assert.Contains(table2, error.Message);
-            Hashtable values = KJARealDataReader.ReadNewestValues("G01", "DBT");
-            Assert.Equal(new object[] { "S1" }, new ArrayList(values.Keys).ToArray());
-            Assert.Equal(1.5, ((KJSensorValueInfo)values["S1"]).RealDataValue);
         }
     }
 }

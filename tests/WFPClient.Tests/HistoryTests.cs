@@ -297,5 +297,50 @@ namespace WFPClient.Tests
             path.FunSendSelectDugInfo(new DugSection() { TotalLength = 160, DugLength = 5 }, face, true);
             Assert.Null(map.LocateElements(new PointClass() { X = 100, Y = 17 }, 0.1));
         }
+
+        [Fact]
+        public void TimeSearchChartsEachIndicatorValueAtItsTime()
+        {
+            AddWorkFace("HIS_F6", EnumWorkFaceType.ShearerType);
+            AddIndicator(8601, EnumGuiPropertyType.Quantitative, EnumGuiEffectType.Median);
+            Exec("INSERT INTO " + Table(EnumLayerName.WorkFaceGuiQunDef) + " (FaceID,GuiID,QunID,IsUsed) VALUES ('HIS_F6',8601,0,1)");
+            DateTime[] times = { new DateTime(2024, 6, 1, 10, 0, 0), new DateTime(2024, 6, 2, 9, 30, 0) };
+            double[] values = { 3.5, 5.25 };
+            for (int i = 0; i < values.Length; i++)
+            {
+                Exec("INSERT INTO " + Table(EnumLayerName.GLSJ_PreHeadList) + " (PreMasterID,GuiID,GuiDestValue) VALUES (" + (8601 + i) + ",8601," + values[i] + ")");
+                Exec("INSERT INTO " + Table(EnumLayerName.GLSJ_PreStepList) + " (PreMasterID,FaceID,GuiGatherTime,PreStepType) VALUES (" + (8601 + i)
+                    + ",'HIS_F6','" + times[i].ToString("yyyy-MM-dd HH:mm:ss") + "',0)");
+            }
+
+            GuiTimeSearchTool tool = new GuiTimeSearchTool();
+            tool.SetHook(LoadMap("LAYER|AuxSystemTunnel|POLYLINE\nFEATURE|1|0 0;1 1"), "", null);
+            tool.CreateMore();
+            Form selector = OpenForm<FrmTunlAndGuiSelector>();
+            Form result = null;
+            try
+            {
+                ComboBox faces = Find<ComboBox>(selector, "cboWorkFace");
+                faces.SelectedIndex = faces.Items.IndexOf("HIS_F6面");
+                foreach (TreeNode group in Find<TreeView>(selector, "tvwGuiSelector").Nodes)
+                    foreach (TreeNode node in group.Nodes)
+                        node.Checked = node.Name == "8601";
+                Find<Button>(selector, "btnQuery").PerformClick();
+                result = OpenForm<FrmSearchChartResult>();
+                GuiInfoDispPage page = (GuiInfoDispPage)Find<TabControl>(result, "TbControlGuiInfo").TabPages[0];
+                DataTable table = page.ProChart.ProGuiTable;
+                Assert.Equal(2, table.Rows.Count);
+                Assert.Equal(new object[] { 3.5, times[0] }, table.Rows[0].ItemArray);
+                Assert.Equal(new object[] { 5.25, times[1] }, table.Rows[1].ItemArray);
+                Steema.TeeChart.Styles.Line line = page.ProChart.ProGetGuiLine;
+                Assert.Equal(new double[] { times[0].ToOADate(), 3.5, times[1].ToOADate(), 5.25 },
+                    new double[] { line.XValues[1], line.YValues[1], line.XValues[2], line.YValues[2] });
+            }
+            finally
+            {
+                if (result != null) result.Close();
+                selector.Close();
+            }
+        }
     }
 }

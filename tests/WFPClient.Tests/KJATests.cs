@@ -107,6 +107,25 @@ namespace WFPClient.Tests
             }
         }
 
+        [Fact]
+        public void HistoryWindowListsTheSamplesOfTheChosenRange()
+        {
+            string sensor = "HI" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AddSamples(sensor, 0, 1.5, 10, 2.5, 20, 3.5, 30, 4.5);
+            using (frmKJAQueryHistoryInfo form = new frmKJAQueryHistoryInfo("G01", Mine, "kja_hi", sensor, new KJAReceiveSetting("kja_hi")))
+            {
+                form.Show();
+                Find<DateTimePicker>(form, "dtpTimeFrom").Value = T0.AddMinutes(5);
+                Find<DateTimePicker>(form, "dtpTimeTo").Value = T0.AddMinutes(25);
+                Find<Button>(form, "btnLoadHistoryData").PerformClick();
+
+                DataTable shown = (DataTable)Find<DataGridView>(form, "grdViewHistoryData").DataSource;
+                Assert.Equal(2, shown.Rows.Count);
+                Assert.Equal(2.5, (double)shown.Rows[0]["DataValue"]);
+                Assert.Equal(T0.AddMinutes(20), (DateTime)shown.Rows[1]["RecTime"]);
+            }
+        }
+
         //每段 10 分钟，从段内第一个采样算起：{0,4,8} {12,16} {30}
         [Theory]
         [InlineData("rdbAverage", new double[] { 0, 4, 12, 8.5, 30, 2 })]
@@ -188,6 +207,39 @@ namespace WFPClient.Tests
                 WaitFor(() => item.SubItems[3].Text != "未知");
                 Assert.Equal("1.25", item.SubItems[3].Text);
                 Assert.Equal("超限", item.SubItems[5].Text);
+            }
+            finally
+            {
+                panel.KJAClientProxy.LogoutKJAServer();
+                panel.FindForm().Close();
+            }
+        }
+
+        [Fact]
+        public void LiveCurveAddsEachValueTheServerPushes()
+        {
+            string sensor = "GR" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            KJSensorUIControl panel = OpenPanel(sensor, 0.75);
+            try
+            {
+                foreach (ListViewItem item in Find<ListView>(panel, "lvwSensorRealValueInfo").Items) item.Selected = item.Text == sensor;
+                MenuItem(panel, "tspViewRealDataInGraphic").PerformClick();
+                Form curve = null;
+                foreach (Form form in Application.OpenForms) if (form is frmViewRealDataInGraphics) curve = form;
+                string file = Path.GetTempFileName();
+                Func<string> points = delegate
+                {
+                    ((Steema.TeeChart.TChart)curve.Controls[0]).Export.Data.Excel.Save(file);
+                    string text = "";
+                    foreach (string line in File.ReadAllLines(file)) text += line.Substring(line.LastIndexOf('\t') + 1) + " ";
+                    return text.Trim();
+                };
+                WaitFor(() => points() != "Y");
+                Exec("INSERT INTO " + KJAZipClassName.GetShortTableName(EnumTableName.KJASensorData, Mine, "G01", sensor)
+                    + " (DataValue,RecTime,SensorCode) VALUES (1.5,'" + T0.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss") + "','" + sensor + "')");
+                WaitFor(() => points().EndsWith(" 1.5"));
+                Assert.Matches(@"^Y (0\.75 )+(1\.5 )*1\.5$", points());
+                curve.Close();
             }
             finally
             {
