@@ -62,8 +62,10 @@ namespace IXVOTEC.MSRP.WFPClient
             spcMain.Dock = DockStyle.Fill;
             tvwGuiSelector.Name = "tvwGuiSelector";
             tvwGuiSelector.Dock = DockStyle.Fill;
+            lvwTunl.Name = "lvwTunl";
             lvwTunl.Dock = DockStyle.Fill;
             lvwTunl.CheckBoxes = true;
+            lvwTunl.SelectedIndexChanged += new EventHandler(lvwTunl_SelectedIndexChanged);
             spcMain.Panel1.Controls.Add(tvwGuiSelector);
             spcMain.Panel2.Controls.Add(lvwTunl);
 
@@ -108,6 +110,15 @@ namespace IXVOTEC.MSRP.WFPClient
             lvwTunl.FunInitControl(strCode, m_MessagePath);
             foreach (ListViewItem pItem in lvwTunl.Items)
                 pItem.Checked = lvwTunl.ProRelationTunlCodeCol.ContainsKey(pItem.Tag);
+        }
+
+        /// <summary>
+        /// 选中一条已掘巷道：在地图上选中并缩放到它
+        /// </summary>
+        private void lvwTunl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvwTunl.SelectedItems.Count == 1 && lvwTunl.ProRelationTunlCodeCol.ContainsKey(lvwTunl.SelectedItems[0].Tag))
+                m_MessagePath.FunSelectTunlFeature(Convert.ToInt32(lvwTunl.SelectedItems[0].Tag));
         }
 
         /// <summary>

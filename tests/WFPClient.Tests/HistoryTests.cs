@@ -128,6 +128,12 @@ namespace WFPClient.Tests
                 DataGridView input = Find<DataGridView>(form, "dgvGuiInputInfo");
                 Assert.Equal("C81", input.Rows[0].Cells["CycNumber"].Value);
                 Assert.Equal("预测", input.Rows[0].Cells["UseBoreType"].Value);
+
+                //窗体打开后新增的结果：刷新后列出
+                Exec(master + "(8104,8102,'HIS_F1',NULL,8100,'2099-01-03',0,1,'',0)");
+                Find<ToolStrip>(form, "tspMain").Items["tsbRefresh"].PerformClick();
+                Assert.Equal(0, Row(results, "PreMasterID", 8104).Index);
+                Assert.Equal("预警时间", results.Columns["PreDate"].HeaderText);
             }
             finally { form.Close(); }
         }
@@ -233,8 +239,10 @@ namespace WFPClient.Tests
                     + ",'HIS_F4','" + day.AddHours(hours[i]).ToString("yyyy-MM-dd HH:mm:ss") + "',0)");
             }
 
+            Exec("INSERT INTO " + Table(EnumLayerName.DesignTunnelInfo) + " (DugFaceID,ConstructTunID,ConstructTunName) VALUES ('HIS_F4','2','巷道2')");
+            MapClass map = LoadMap("LAYER|AuxSystemTunnel|POLYLINE\nFEATURE|1|0 0;1 1\nFEATURE|2|5 0;5 8");
             GuiDistenceSearchTool tool = new GuiDistenceSearchTool();
-            tool.SetHook(LoadMap("LAYER|AuxSystemTunnel|POLYLINE\nFEATURE|1|0 0;1 1"), "", null);
+            tool.SetHook(map, "", null);
             tool.CreateMore();
             Form selector = OpenForm<FrmTunlAndGuiSelector>();
             Form result = null;
@@ -246,6 +254,10 @@ namespace WFPClient.Tests
                 foreach (TreeNode group in guis.Nodes)
                     foreach (TreeNode node in group.Nodes)
                         node.Checked = node.Name == "8401";
+                //选中巷道：地图上画出它
+                Find<ListView>(selector, "lvwTunl").Items[0].Selected = true;
+                IPointCollection tunnel = (IPointCollection)map.LocateElements(new PointClass() { X = 5, Y = 4 }, 0.1).Next().Geometry;
+                Assert.Equal(new double[] { 5, 0, 5, 8 }, new double[] { tunnel.get_Point(0).X, tunnel.get_Point(0).Y, tunnel.get_Point(1).X, tunnel.get_Point(1).Y });
                 Find<Button>(selector, "btnQuery").PerformClick();
                 result = OpenForm<FrmSearchChartResult>();
                 Assert.Equal("工作面:HIS_F4面", result.Text);

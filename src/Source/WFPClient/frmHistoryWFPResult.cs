@@ -94,7 +94,8 @@ namespace IXVOTEC.MSRP.WFPClient
         /// </summary>
         private void tsbRefresh_Click(object sender, EventArgs e)
         {
-            
+            LoadMasterResultDataGridView();
+            InitMasterResultDataGridView();
         }
 
         /// <summary>
