@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using FlexCell;
@@ -56,6 +57,13 @@ namespace WFPClient.Tests
             grid.Cell(4, 9).Text = "0.31";
             grid.Cell(5, 7).Text = "120";
             grid.Cell(6, 7).Text = "0.4";
+            //the remark built for the face names its Δh2 critical value
+            Exec("INSERT INTO QunGuiDef (GuiID,QunValue,IsUsed) VALUES (" + H2 + ",200,1)");
+            Exec("UPDATE WorkFaceGuiQunDef SET QunID=(SELECT MAX(QunID) FROM QunGuiDef) WHERE FaceID='SHT-DUG' AND GuiID=" + H2);
+            Timer timer = WhenShown("frmBoreRemarkBuilder", delegate (Form builder) { ((Button)builder.Controls.Find("btnSave", true)[0]).PerformClick(); });
+            ClickCell(grid, 31, 3);
+            timer.Dispose();
+            Assert.Contains("Δh2＝200.000Pa", grid.Cell(31, 3).Text);
             Assert.Empty(UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); }));
 
             int rid = Scalar("SELECT RID FROM TN_WFPSheetAreaTable WHERE FaceID='SHT-DUG'");
@@ -282,6 +290,15 @@ namespace WFPClient.Tests
             Control[] grids = Sheet.Controls.Find("InputGrid", true);
             if (grids.Length > 0) return (Grid)grids[0];
             return (Grid)((TabControl)Sheet.Controls.Find("tabCtrlMain", true)[0]).TabPages[0].Controls[0];
+        }
+
+        /// <summary>A left click on a cell of the grid, as the user makes it.</summary>
+        private static void ClickCell(Grid Grid, int Row, int Col)
+        {
+            Rectangle bounds = Grid.Cell(Row, Col).Bounds;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 1, bounds.Y + 1, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { e });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { e });
         }
 
         /// <summary>The depth values saved from a sheet, as value@depth ordered by indicator, bore and depth.</summary>

@@ -279,10 +279,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 //11临界值
                 strDesInfoEn = CK1CriticalValue;//临界值 
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn,  m_WFPSheetInputValue.FirstGuiEnName + "临界值", m_WFPSheetInputValue.FirstGuiUnit, typeof(double), true, EnumBoreDescriptType.BoreInfo);
-                if (m_UsedGuiInfoList.ContainsKey(m_WFPSheetInputValue.FirstGuiEnName))
+                if (m_UsedGuiInfoList.ContainsKey(m_WFPSheetInputValue.FirstGuiEnName.ToUpper()))
                 {
                     //K1临界值指标
-                    QunGuiInfo tmpQGi = (QunGuiInfo)m_UsedGuiInfoList[m_WFPSheetInputValue.FirstGuiEnName];
+                    QunGuiInfo tmpQGi = (QunGuiInfo)m_UsedGuiInfoList[m_WFPSheetInputValue.FirstGuiEnName.ToUpper()];
                     //查询矿区分值
                     List<QunGuiValueInfo> tmpQunGuiValueInfo = QunGuiValueInfo.GetWorkFaceQunGuiValueInfo(m_CurWorkFaceInfo.WorkFaceCode, tmpQGi);
                     if (tmpQunGuiValueInfo != null && tmpQunGuiValueInfo.Count > 0)
@@ -292,10 +292,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 //SCriticalValue
                 strDesInfoEn = CSCriticalValue;//临界值标志
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn, m_WFPSheetInputValue.SecondGuiEnName + "临界值", m_WFPSheetInputValue.SecondGuiUnit, typeof(double), true, EnumBoreDescriptType.BoreInfo);
-                if (m_UsedGuiInfoList.ContainsKey(m_WFPSheetInputValue.SecondGuiEnName))
+                if (m_UsedGuiInfoList.ContainsKey(m_WFPSheetInputValue.SecondGuiEnName.ToUpper()))
                 {
                     //临界值指标
-                    QunGuiInfo tmpQGi = (QunGuiInfo)m_UsedGuiInfoList[m_WFPSheetInputValue.SecondGuiEnName];
+                    QunGuiInfo tmpQGi = (QunGuiInfo)m_UsedGuiInfoList[m_WFPSheetInputValue.SecondGuiEnName.ToUpper()];
                     //查询矿区分值
                     List<QunGuiValueInfo> tmpQunGuiValueInfo = QunGuiValueInfo.GetWorkFaceQunGuiValueInfo(m_CurWorkFaceInfo.WorkFaceCode, tmpQGi);
                     if (tmpQunGuiValueInfo != null && tmpQunGuiValueInfo.Count > 0)
