@@ -542,6 +542,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     {
                         tmpTAction.Rollback();
                         tmpConn.Close();
+                        return false;
                     }
                 }
                 return true;

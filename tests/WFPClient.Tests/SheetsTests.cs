@@ -96,6 +96,13 @@ namespace WFPClient.Tests
             head.Cell(20, 8).Text = "0.3";
             head.Cell(20, 12).Text = "0.35";
             head.Cell(21, 8).Text = "150";
+            //K1 at 2 m of each bore is already stored: the values are not saved, the user is told and the face is not prewarned
+            Exec("CREATE UNIQUE INDEX UX_SHT_COAL ON FormOtherSrcValue (OperationLogID,GuiID,BoreID,Depth) WHERE OperationLogID=9821");
+            Exec("INSERT INTO FormOtherSrcValue (GeneralRID,BoreID,Depth,GuiID,OperationLogID) SELECT 0,BoreID,2," + K1 + ",9821 FROM CHT_YUCEKONGSHUXINXI WHERE FaceID='SHT-COAL'");
+            List<string> messages = UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); });
+            Assert.Contains("从采煤面预测表提取预警数据失败", string.Join("|", messages.ToArray()));
+            Assert.Empty(host.Advanced);
+            Exec("DELETE FROM FormOtherSrcValue WHERE OperationLogID=9821");
             Assert.Empty(UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); }));
 
             int rid = Scalar("SELECT RID FROM TN_WFPSheetAreaTable WHERE FaceID='SHT-COAL'");
