@@ -72,6 +72,8 @@ namespace WFPClient.Tests
         public void BoreCreatedInTheDialogIsSavedAndReturned()
         {
             WorkFaceBaseInfo face = NewDugFace("BORES-CREATE", 9903);
+            //bores K1, K2 of the forecast group 1: the new bore is added to that group (the question of a new group is not answered yes)
+            Exec("INSERT INTO CHT_YUCEKONGSHUXINXI (FaceID,OperationLogID,BoreUseType,GroupNum,BoreNum,BoreName) VALUES ('BORES-CREATE',9903,0,1,1,'K1'),('BORES-CREATE',9903,0,1,2,'K2')");
             WorkFaceBoreInfo bore = null;
             Timer timer = WhenShown("frmCreateBore", delegate (Form dialog)
             {
@@ -90,7 +92,8 @@ namespace WFPClient.Tests
             Assert.Equal(12.5, saved.BoreDepth);
             Assert.Equal("BORES-CREATE", saved.ToWorkFaceID);
             Assert.Equal(9903, saved.OperationLogID);
-            Assert.Equal(1, saved.BoreNum);
+            Assert.Equal(1, saved.GroupNum);
+            Assert.Equal(3, saved.BoreNum);
             Assert.Equal("tester", saved.OperatorID);
         }
 

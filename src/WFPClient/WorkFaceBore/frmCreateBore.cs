@@ -562,7 +562,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     }
                     else
                     {
-                        int i = Convert.ToInt32(reader["Count"]);
+                        int i = WorkFaceBoreInfo.GetBoreGroupID(m_pWorkFaceBaseInfo, false, out BoreUseType);
                         if (IsNewGroup)
                         {
                             BoreUseType = EnumBoreUseType.Predict;
