@@ -150,6 +150,8 @@ namespace WFPClient.Tests
         public void PrewarningDataSheetIsSavedAndShownAgain()
         {
             WorkFaceBaseInfo face = NewFace("SHT-DATA", EnumWorkFaceType.DugFace, 9841);
+            //a coal face with bores of its own work log: a work log id is unique across dug and coal logs
+            NewFace("SHT-DATA-C", EnumWorkFaceType.CoalFace, 9849);
             for (int i = 1; i <= 3; i++)
             {
                 Exec("INSERT INTO BaseWFPGui (GuiID,ChName,EnName,GuiUnit,PropertyType,DimensionType,InputType,IsInputVisible,PurposeType,IsUsed) VALUES ("
@@ -179,12 +181,13 @@ namespace WFPClient.Tests
             string shown = null;
             timer = WhenShown("frmPrewarningDataSheet", delegate (Form form)
             {
-                shown = ((ListView)form.Controls.Find("lvDepthData", true)[0]).Groups[0].Items[0].SubItems[2].Text + "|" + form.Controls.Find("txtMessurePerson", true)[0].Text;
+                ListView depths = (ListView)form.Controls.Find("lvDepthData", true)[0];
+                shown = depths.Groups.Count + "|" + depths.Groups[0].Items[0].SubItems[2].Text + "|" + form.Controls.Find("txtMessurePerson", true)[0].Text;
                 form.Close();
             });
             frmPrewarningDataSheet.EditPrewarningDataSheet(host, User, face);
             timer.Dispose();
-            Assert.Equal("0.33|张三", shown);
+            Assert.Equal("2|0.33|张三", shown);
             Assert.Empty(host.Advanced);
         }
 
