@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using FlexCell;
@@ -56,6 +57,13 @@ namespace WFPClient.Tests
             grid.Cell(4, 9).Text = "0.31";
             grid.Cell(5, 7).Text = "120";
             grid.Cell(6, 7).Text = "0.4";
+            //the remark built for the face names its Δh2 critical value
+            Exec("INSERT INTO QunGuiDef (GuiID,QunValue,IsUsed) VALUES (" + H2 + ",200,1)");
+            Exec("UPDATE WorkFaceGuiQunDef SET QunID=(SELECT MAX(QunID) FROM QunGuiDef) WHERE FaceID='SHT-DUG' AND GuiID=" + H2);
+            Timer timer = WhenShown("frmBoreRemarkBuilder", delegate (Form builder) { ((Button)builder.Controls.Find("btnSave", true)[0]).PerformClick(); });
+            ClickCell(grid, 31, 3);
+            timer.Dispose();
+            Assert.Contains("Δh2＝200.000Pa", grid.Cell(31, 3).Text);
             Assert.Empty(UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); }));
 
             int rid = Scalar("SELECT RID FROM TN_WFPSheetAreaTable WHERE FaceID='SHT-DUG'");
@@ -88,6 +96,13 @@ namespace WFPClient.Tests
             head.Cell(20, 8).Text = "0.3";
             head.Cell(20, 12).Text = "0.35";
             head.Cell(21, 8).Text = "150";
+            //K1 at 2 m of each bore is already stored: the values are not saved, the user is told and the face is not prewarned
+            Exec("CREATE UNIQUE INDEX UX_SHT_COAL ON FormOtherSrcValue (OperationLogID,GuiID,BoreID,Depth) WHERE OperationLogID=9821");
+            Exec("INSERT INTO FormOtherSrcValue (GeneralRID,BoreID,Depth,GuiID,OperationLogID) SELECT 0,BoreID,2," + K1 + ",9821 FROM CHT_YUCEKONGSHUXINXI WHERE FaceID='SHT-COAL'");
+            List<string> messages = UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); });
+            Assert.Contains("从采煤面预测表提取预警数据失败", string.Join("|", messages.ToArray()));
+            Assert.Empty(host.Advanced);
+            Exec("DELETE FROM FormOtherSrcValue WHERE OperationLogID=9821");
             Assert.Empty(UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSaveAndPrewarning").PerformClick(); }));
 
             int rid = Scalar("SELECT RID FROM TN_WFPSheetAreaTable WHERE FaceID='SHT-COAL'");
@@ -135,6 +150,8 @@ namespace WFPClient.Tests
         public void PrewarningDataSheetIsSavedAndShownAgain()
         {
             WorkFaceBaseInfo face = NewFace("SHT-DATA", EnumWorkFaceType.DugFace, 9841);
+            //a coal face with bores of its own work log: a work log id is unique across dug and coal logs
+            NewFace("SHT-DATA-C", EnumWorkFaceType.CoalFace, 9849);
             for (int i = 1; i <= 3; i++)
             {
                 Exec("INSERT INTO BaseWFPGui (GuiID,ChName,EnName,GuiUnit,PropertyType,DimensionType,InputType,IsInputVisible,PurposeType,IsUsed) VALUES ("
@@ -164,12 +181,13 @@ namespace WFPClient.Tests
             string shown = null;
             timer = WhenShown("frmPrewarningDataSheet", delegate (Form form)
             {
-                shown = ((ListView)form.Controls.Find("lvDepthData", true)[0]).Groups[0].Items[0].SubItems[2].Text + "|" + form.Controls.Find("txtMessurePerson", true)[0].Text;
+                ListView depths = (ListView)form.Controls.Find("lvDepthData", true)[0];
+                shown = depths.Groups.Count + "|" + depths.Groups[0].Items[0].SubItems[2].Text + "|" + form.Controls.Find("txtMessurePerson", true)[0].Text;
                 form.Close();
             });
             frmPrewarningDataSheet.EditPrewarningDataSheet(host, User, face);
             timer.Dispose();
-            Assert.Equal("0.33|张三", shown);
+            Assert.Equal("2|0.33|张三", shown);
             Assert.Empty(host.Advanced);
         }
 
@@ -282,6 +300,15 @@ namespace WFPClient.Tests
             Control[] grids = Sheet.Controls.Find("InputGrid", true);
             if (grids.Length > 0) return (Grid)grids[0];
             return (Grid)((TabControl)Sheet.Controls.Find("tabCtrlMain", true)[0]).TabPages[0].Controls[0];
+        }
+
+        /// <summary>A left click on a cell of the grid, as the user makes it.</summary>
+        private static void ClickCell(Grid Grid, int Row, int Col)
+        {
+            Rectangle bounds = Grid.Cell(Row, Col).Bounds;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 1, bounds.Y + 1, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { e });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { e });
         }
 
         /// <summary>The depth values saved from a sheet, as value@depth ordered by indicator, bore and depth.</summary>
