@@ -20,12 +20,10 @@ namespace IXVOTEC.MSRP.MSRPCommonUI.Common
             ReportTable report = new ReportTable();
             report.Title = Title ?? "";
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            for (DataGridViewColumn c = Grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible); c != null;
-                 c = Grid.Columns.GetNextColumn(c, DataGridViewElementStates.Visible, DataGridViewElementStates.None))
-            {
-                columns.Add(c);
-                report.Headers.Add(c.HeaderText);
-            }
+            foreach (DataGridViewColumn c in Grid.Columns)
+                if (c.Visible) columns.Add(c);
+            columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
+            foreach (DataGridViewColumn c in columns) report.Headers.Add(c.HeaderText);
             foreach (DataGridViewRow row in Grid.Rows)
             {
                 if (row.IsNewRow || !row.Visible) continue;

@@ -124,16 +124,21 @@ namespace WFPClient.Tests
             Form form = null;
             foreach (Form f in EnumerateOpenForms()) if (f.GetType().Name == "frmBaseGuiDefine") form = f;
             Assert.NotNull(form);
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ind_export_" + Guid.NewGuid().ToString("N") + ".csv");
             try
             {
-                List<string> messages = UiTestHelper.CloseMessageBoxes(delegate
+                //Mono 的 ToolStripItem.PerformClick 不引发 ToolStrip.ItemClicked：由工具条引发
+                ToolStrip toolbar = Find<ToolStrip>(form, "toolStripMain");
+                Action<string> click = delegate (string text)
                 {
-                    //Mono 的 ToolStripItem.PerformClick 不引发 ToolStrip.ItemClicked：由工具条引发
-                    ToolStrip toolbar = Find<ToolStrip>(form, "toolStripMain");
                     foreach (ToolStripItem item in toolbar.Items)
-                        if (item.Text == "新建指标")
+                        if (item.Text == text)
                             typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                                 .Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(item) });
+                };
+                List<string> messages = UiTestHelper.CloseMessageBoxes(delegate
+                {
+                    click("新建指标");
                     Find<TextBox>(form, "txtGuiChName").Text = "最大钻屑量测试";
                     Find<TextBox>(form, "txtGuiEnName").Text = "IND_Smax";
                     Find<TextBox>(form, "txtGuiUnit").Text = "kg/m";
@@ -142,8 +147,21 @@ namespace WFPClient.Tests
                     Find<Button>(form, "btnSave").PerformClick();
                 });
                 Assert.Empty(messages);
+                //导出：在保存文件对话框中输入文件名并保存
+                using (UiTestHelper.WhenShown("DialogForm", delegate (Form dialog)
+                {
+                    System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    object owner = dialog.GetType().GetField("owner", field).GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(owner)).Text = csv;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(owner)).PerformClick();
+                }))
+                    click("导出");
             }
             finally { form.Close(); form.Dispose(); }
+            string[] lines = System.IO.File.ReadAllLines(csv);
+            System.IO.File.Delete(csv);
+            Assert.StartsWith("指标编号,", lines[0]);
+            Assert.Contains(lines, line => line.Contains(",最大钻屑量测试,"));
 
             int guiID = Convert.ToInt32(Exec("SELECT GuiID FROM BaseWFPGui WHERE EnName='IND_Smax'"));
             QunGuiInfo saved = new QunGuiInfo(guiID);
