@@ -207,7 +207,7 @@ namespace IXVOTEC.MSRP.WFPClient
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where B.ClassCode=A.EffectType and B.TypeName='EffectType' And TableEnum LIKE '%"+ TypeEnum+ "%') as 指标作用类型"
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.PurposeType and B.TypeName='PurposeType' And TableEnum LIKE '%" + TypeEnum + "%') as 指标用途类型"
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.PropertyType and B.TypeName='PropertyType' And TableEnum LIKE '%" + TypeEnum + "%') as 指标属性类型"
-                          + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.EffectType and B.TypeName='DimensionType'And TableEnum LIKE '%" + TypeEnum + "%') as 指标空间类型"
+                          + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.DimensionType and B.TypeName='DimensionType'And TableEnum LIKE '%" + TypeEnum + "%') as 指标空间类型"
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.PhysicsType and B.TypeName='PhysicsType' And TableEnum LIKE '%" + TypeEnum + "%') as 指标物理类型"
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.IsDirectPrewarning and B.TypeName='IsDirectPrewarning' And TableEnum LIKE '%" + TypeEnum + "%') as 是否直接用于预警"
                           + ",(Select ClassName From " + GuiCommonInfoFullLayerName + " As B Where ClassCode=A.GuiProcessType and B.TypeName='ProcessType' And TableEnum LIKE '%" + TypeEnum + "%') as 指标处理类型"
@@ -398,27 +398,6 @@ namespace IXVOTEC.MSRP.WFPClient
             if (m_CurQulGuiInfo == null)
                 return;
 
-            #region 删除所有量化定义
-            try
-            {
-                using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-                {
-                    string delSQL = "DELETE FROM " + ZipName.ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO) + " Where GuiID='" + m_CurQulGuiInfo.GuiID + "'";
-                    //判断数据库连接是否成功
-                    conn.Open();
-                    SqlCommand Cmd = new SqlCommand(delSQL,conn);
-                    Cmd.ExecuteNonQuery();
-                    conn.Close();
-                }
-                lvwCurGuiQulDefine.Items.Clear();
-            }
-                //执行查询语句发生异常
-            catch (Exception ex)
-            {
-                EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
-            }
-            #endregion
-
             //如果没有确定临界值，先校验量化说明
             if (m_QulExpressionArray == null)
             {
@@ -432,6 +411,26 @@ namespace IXVOTEC.MSRP.WFPClient
             //添加量化定义
             else
             {
+                #region 删除所有量化定义
+                try
+                {
+                    using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
+                    {
+                        string delSQL = "DELETE FROM " + ZipName.ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO) + " Where GuiID='" + m_CurQulGuiInfo.GuiID + "'";
+                        //判断数据库连接是否成功
+                        conn.Open();
+                        SqlCommand Cmd = new SqlCommand(delSQL,conn);
+                        Cmd.ExecuteNonQuery();
+                        conn.Close();
+                    }
+                    lvwCurGuiQulDefine.Items.Clear();
+                }
+                    //执行查询语句发生异常
+                catch (Exception ex)
+                {
+                    EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
+                }
+                #endregion
                 try
                 {
                     for (int i = 0; i < m_QulExpressionArray.Length; i++)
@@ -558,7 +557,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (strarr.Length == 0)
                 {return;}
                 if (strarr.Length == 1)
-                {m_QulExpressionArray = new string[1];}
+                {m_QulExpressionArray = new string[2];}
                 else{
                     m_QulExpressionArray = new string[strarr.Length+1];
                     }
@@ -592,7 +591,7 @@ namespace IXVOTEC.MSRP.WFPClient
                             allStr = allStr + pDtArr[i] + ">=x>=" + pDtArr[i - 1] + @" 权值:" + i + '\n';
                             m_QulExpressionArray[i] = (pDtArr[i] + ">=x>=" + pDtArr[i - 1]);
                         }
-                        if (strarr.Length > 1)
+                        if (strarr.Length > 0)
                         {
                             allStr = allStr + "x>" + pDtArr[strarr.Length - 1] + @" 权值:" + Convert.ToString(strarr.Length) + '\n';
                             m_QulExpressionArray[strarr.Length] = ("x>" + pDtArr[strarr.Length - 1]);
@@ -609,7 +608,7 @@ namespace IXVOTEC.MSRP.WFPClient
                             m_QulExpressionArray[i] = (pDtArr[i] + ">=x>=" + pDtArr[i - 1]);
                         }
 
-                        if (strarr.Length > 1)
+                        if (strarr.Length > 0)
                         {
                             allStr = allStr + "x>" + pDtArr[strarr.Length - 1] + @" 权值:0" + '\n';
                             m_QulExpressionArray[strarr.Length] = ("x>" + pDtArr[strarr.Length - 1]);

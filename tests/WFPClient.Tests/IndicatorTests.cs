@@ -214,18 +214,26 @@ namespace WFPClient.Tests
             AddIndicator(7301, "IND_Hard", EnumGuiPropertyType.Qualitative, EnumGuiPurposeType.Both);
             AddWorkFace("IND_F3", EnumWorkFaceType.Jcm);
             Exec("INSERT INTO WorkFaceGuiDef (FaceID,GuiID,IsUsed) VALUES ('IND_F3',7301,1)");
+            IList<string> oneThreshold = null;
             List<string> messages = RunDialogs(
                 delegate { frmGuiQulValueDefine.DefineGuiQul(new QulGuiInfo(7301), null, User); },
                 typeof(frmGuiQulValueDefine), (Action<Form>)delegate (Form form)
                 {
                     ToolStrip toolbar = Find<ToolStrip>(form, "toolStrip2");
+                    Find<ComboBox>(form, "cboQulName").Text = "3";    //一个临界值：两级
+                    toolbar.Items["tlbSave"].PerformClick();
+                    oneThreshold = QulGuiInfo.GetQulGuiValueList(7301).Values;
                     Find<ComboBox>(form, "cboQulName").Text = "5,1";
                     toolbar.Items["tlbSave"].PerformClick();
                     toolbar.Items["tlbDelete"].PerformClick();    //工作面在用：拒绝删除
+                    Find<ComboBox>(form, "cboQulName").Text = "";
+                    toolbar.Items["tlbSave"].PerformClick();      //没有量化说明：拒绝保存，已保存的量化不变
                     form.Close();
                 });
-            Assert.Single(messages);
+            Assert.Equal(new string[] { "x<3", "x>3" }, oneThreshold);
+            Assert.Equal(2, messages.Count);
             Assert.Contains("IND_F3", messages[0]);
+            Assert.Equal("请首先输入量化说明", messages[1]);
             SortedList<EnumQulGuiScore, string> values = QulGuiInfo.GetQulGuiValueList(7301);
             Assert.Equal(new string[] { "x<1", "5>=x>=1", "x>5" }, new List<string>(values.Values).ToArray());
             Assert.Equal(3, Count("BaseGuiPro WHERE GuiID=7301 AND QulExpression=QulName AND DefPerson='" + User + "'"));
