@@ -9,15 +9,15 @@
 -- (the names of the indicator table; under Mono both give its alias 'GuiProInfo'), frmWorkFaceGuiDefine all of them
 -- (one row per TypeName and ClassCode). The codes are those of the enums of MetadataLib. frmWorkFaceGuiDefine reads the process type
 -- under 'GuiProcessType', the other forms under 'ProcessType'; it also uses the order of the 'PurposeType' rows as
--- the work face type (0 none, 1 coal roadway, 2 coal face, 3 rock roadway).
+-- the work face type (0 rock roadway, 1 coal roadway, 2 coal face): the rows stand in that order.
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('EffectType', 0, '特征描述类', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('EffectType', 1, '空间状态类', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('EffectType', 2, '空间距离类', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('EffectType', 3, '特征值类', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
-INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 0, '通用', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
+INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 3, '石门工作面', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 1, '煤巷掘进工作面', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 2, '采煤工作面', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
-INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 3, '石门工作面', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
+INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PurposeType', 0, '通用', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PropertyType', 0, '定量指标', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('PropertyType', 1, '定性指标', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
 INSERT INTO PublicClassDictionary (TypeName, ClassCode, ClassName, TableEnum) VALUES ('DimensionType', 0, '其他', 'BaseWFPGui,SDEGGG_W_WFPGUIINFO,GuiProInfo');
@@ -103,12 +103,12 @@ INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (3, '风速');
 INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (4, '温度');
 
 -- area: LEAD (first start)
--- one work face of each type (1 coal roadway, 2 coal face, 3 rock roadway; State 1 in work): every job begins by
+-- one work face of each type (0 rock roadway, 1 coal roadway, 2 coal face; State 0 in work): every job begins by
 -- choosing a work face, and the faces come from the platform's work face management, which is not part of this
 -- project. The status board lists the faces of the prewarning cycle (ep_DugFace, ep_CoalFace; 1 designed).
-INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('J01', '1号煤巷掘进工作面', 1, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
-INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('M01', '1号采煤工作面', 2, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
-INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('S01', '1号石门工作面', 3, 1, 'M01', 1, '2008-01-01', '2008-01-01', '');
+INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('J01', '1号煤巷掘进工作面', 1, 0, 'M01', 1, '2008-01-01', '2008-01-01', '');
+INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('M01', '1号采煤工作面', 2, 0, 'M01', 1, '2008-01-01', '2008-01-01', '');
+INSERT INTO MineWorkFace (FaceID, FaceName, FaceType, State, MineCode, IsOutburst, BeginWorkDate, RcdTime, Remark) VALUES ('S01', '1号石门工作面', 0, 0, 'M01', 1, '2008-01-01', '2008-01-01', '');
 INSERT INTO ep_DugFace (DugFaceID, InteriorStatus) VALUES ('J01', 1);
 INSERT INTO ep_DugFace (DugFaceID, InteriorStatus) VALUES ('S01', 1);
 INSERT INTO ep_CoalFace (CoalFaceID, InteriorStatus) VALUES ('M01', 1);

@@ -2,6 +2,7 @@
 -- Table names are those that ZipClassName.GetLayerFullName returns. The SQL Server stand-in creates them at start.
 
 -- area: LEAD
+-- work faces: FaceType 0 rock roadway (石门), 1 coal roadway, 2 coal face; State 0 in work, 1 abandoned or finished
 CREATE TABLE MineWorkFace (
     FaceID nvarchar(50) NOT NULL PRIMARY KEY,
     FaceName nvarchar(100),

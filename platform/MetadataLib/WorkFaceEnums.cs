@@ -5,11 +5,10 @@ namespace IXVOTEC.MSRP.MetadataLib
     /// </summary>
     public enum EnumWorkFaceType
     {
-        //未知/其他
-        UnKnown = 0,
-        UnkownFace = 0,
-        OthersFace = 0,
-        enmNone = 0,
+        //未知（工作面表中没有这个值）
+        UnKnown = -1,
+        UnkownFace = -1,
+        enmNone = -1,
         //煤巷掘进面
         CoalRoadway = 1,
         Drivage1 = 1,
@@ -35,13 +34,14 @@ namespace IXVOTEC.MSRP.MetadataLib
         HuanSai = 2,
         ItemRoadWay = 2,
         //石门（岩巷）掘进面
-        RockRoadway = 3,
-        Drivage2 = 3,
-        enmDriveRockRoadType = 3,
-        Jml = 3,
-        TunnelFace = 3,
-        Cutter = 3,
-        AreaDugFace = 3,
+        RockRoadway = 0,
+        Drivage2 = 0,
+        enmDriveRockRoadType = 0,
+        Jml = 0,
+        TunnelFace = 0,
+        Cutter = 0,
+        AreaDugFace = 0,
+        OthersFace = 0,
         //单巷、双巷掘进与用户自定义巷道
         SinglePhase = 10,
         Double = 11,
@@ -55,7 +55,7 @@ namespace IXVOTEC.MSRP.MetadataLib
     /// </summary>
     public enum EnumWorkFaceState
     {
-        InWork = 1,
-        Oblit = 2
+        InWork = 0,
+        Oblit = 1
     }
 }

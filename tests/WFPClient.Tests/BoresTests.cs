@@ -181,7 +181,7 @@ namespace WFPClient.Tests
         private static WorkFaceBaseInfo NewFace(string FaceID, int LogID, bool IsCoalFace)
         {
             TestDatabase.Ensure();
-            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode) VALUES (@FaceID,@FaceID,@Type,1,@MineCode)",
+            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode) VALUES (@FaceID,@FaceID,@Type,0,@MineCode)",
                 "@FaceID", FaceID, "@Type", IsCoalFace ? 2 : 1, "@MineCode", ZipClassName.MineCode);
             NewLog(FaceID, LogID, IsCoalFace);
             string table = IsCoalFace ? "CHT_COALDESKWORK" : "CHT_DIGDESKWORK", prefix = IsCoalFace ? "Coal" : "Dug";

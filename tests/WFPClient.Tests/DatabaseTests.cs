@@ -39,7 +39,7 @@ namespace WFPClient.Tests
             const string Face = "DBT-ROLL";
             const int Log = 9851, K1 = 9851, H2 = 9852;
             Exec("INSERT INTO BaseWFPGui (GuiID,ChName,EnName,PropertyType,DimensionType,IsUsed) VALUES (" + K1 + ",'K1','K1',0,1,1),(" + H2 + ",'Δh2','Δh2',0,1,1)");
-            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode,IsOutburst) VALUES (@F,@F+'面',@T,1,@M,1)",
+            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode,IsOutburst) VALUES (@F,@F+'面',@T,0,@M,1)",
                 "@F", Face, "@T", (int)EnumWorkFaceType.DugFace, "@M", ZipClassName.MineCode);
             Exec("INSERT INTO DugLog (DugLogID,DugFaceID,DugDate) VALUES (" + Log + ",@F,GETDATE())", "@F", Face);
             Exec("INSERT INTO WorkFaceGuiQunDef (FaceID,GuiID,IsUsed,IsSheetInput) VALUES (@F," + K1 + ",1,1),(@F," + H2 + ",1,1)", "@F", Face);

@@ -35,7 +35,7 @@ namespace WFPClient.Tests
         private static void AddWorkFace(string faceID, EnumWorkFaceType type)
         {
             Exec("INSERT INTO " + Table(EnumLayerName.MineWorkFace) + " (FaceID,FaceName,FaceType,State,MineCode) VALUES ('" + faceID + "','"
-                + faceID + "面'," + (int)type + ",1,'" + ZipClassName.MineCode + "')");
+                + faceID + "面'," + (int)type + ",0,'" + ZipClassName.MineCode + "')");
         }
 
         private static void AddIndicator(int guiID, EnumGuiPropertyType property, EnumGuiEffectType effect)

@@ -230,7 +230,7 @@ namespace WFPClient.Tests
         /// <summary>A working outburst face of its own with one work log, two forecast bores of 10 m and the sheet indicators K1 and Δh2.</summary>
         private static WorkFaceBaseInfo NewFace(string FaceID, EnumWorkFaceType Type, int LogID)
         {
-            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode,IsOutburst) VALUES (@FaceID,@FaceID+'面',@Type,1,@MineCode,1)",
+            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode,IsOutburst) VALUES (@FaceID,@FaceID+'面',@Type,0,@MineCode,1)",
                 "@FaceID", FaceID, "@Type", (int)Type, "@MineCode", ZipClassName.MineCode);
             if (Type == EnumWorkFaceType.CoalFace)
                 Exec("INSERT INTO CoalLog (CoalLogID,CoalFaceID,CoalDate) VALUES (@LogID,@FaceID,GETDATE())", "@LogID", LogID, "@FaceID", FaceID);

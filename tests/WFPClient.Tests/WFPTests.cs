@@ -137,7 +137,7 @@ namespace WFPClient.Tests
         private static void AddCoalFace(string FaceID, string FaceName, int InteriorStatus)
         {
             Exec("DELETE FROM MineWorkFace WHERE FaceID='" + FaceID + "'");
-            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode) VALUES ('" + FaceID + "','" + FaceName + "',2,1,'M01')");
+            Exec("INSERT INTO MineWorkFace (FaceID,FaceName,FaceType,State,MineCode) VALUES ('" + FaceID + "','" + FaceName + "',2,0,'M01')");
             Exec("DELETE FROM ep_CoalFace WHERE CoalFaceID='" + FaceID + "'");
             Exec("INSERT INTO ep_CoalFace (CoalFaceID,InteriorStatus) VALUES ('" + FaceID + "'," + InteriorStatus + ")");
         }
