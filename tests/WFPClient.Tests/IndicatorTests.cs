@@ -124,16 +124,21 @@ namespace WFPClient.Tests
             Form form = null;
             foreach (Form f in EnumerateOpenForms()) if (f.GetType().Name == "frmBaseGuiDefine") form = f;
             Assert.NotNull(form);
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ind_export_" + Guid.NewGuid().ToString("N") + ".csv");
             try
             {
-                List<string> messages = UiTestHelper.CloseMessageBoxes(delegate
+                //Mono 的 ToolStripItem.PerformClick 不引发 ToolStrip.ItemClicked：由工具条引发
+                ToolStrip toolbar = Find<ToolStrip>(form, "toolStripMain");
+                Action<string> click = delegate (string text)
                 {
-                    //Mono 的 ToolStripItem.PerformClick 不引发 ToolStrip.ItemClicked：由工具条引发
-                    ToolStrip toolbar = Find<ToolStrip>(form, "toolStripMain");
                     foreach (ToolStripItem item in toolbar.Items)
-                        if (item.Text == "新建指标")
+                        if (item.Text == text)
                             typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                                 .Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(item) });
+                };
+                List<string> messages = UiTestHelper.CloseMessageBoxes(delegate
+                {
+                    click("新建指标");
                     Find<TextBox>(form, "txtGuiChName").Text = "最大钻屑量测试";
                     Find<TextBox>(form, "txtGuiEnName").Text = "IND_Smax";
                     Find<TextBox>(form, "txtGuiUnit").Text = "kg/m";
@@ -142,8 +147,21 @@ namespace WFPClient.Tests
                     Find<Button>(form, "btnSave").PerformClick();
                 });
                 Assert.Empty(messages);
+                //导出：在保存文件对话框中输入文件名并保存
+                using (UiTestHelper.WhenShown("DialogForm", delegate (Form dialog)
+                {
+                    System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    object owner = dialog.GetType().GetField("owner", field).GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(owner)).Text = csv;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(owner)).PerformClick();
+                }))
+                    click("导出");
             }
             finally { form.Close(); form.Dispose(); }
+            string[] lines = System.IO.File.ReadAllLines(csv);
+            System.IO.File.Delete(csv);
+            Assert.StartsWith("指标编号,", lines[0]);
+            Assert.Contains(lines, line => line.Contains(",最大钻屑量测试,"));
 
             int guiID = Convert.ToInt32(Exec("SELECT GuiID FROM BaseWFPGui WHERE EnName='IND_Smax'"));
             QunGuiInfo saved = new QunGuiInfo(guiID);
@@ -196,18 +214,26 @@ namespace WFPClient.Tests
             AddIndicator(7301, "IND_Hard", EnumGuiPropertyType.Qualitative, EnumGuiPurposeType.Both);
             AddWorkFace("IND_F3", EnumWorkFaceType.Jcm);
             Exec("INSERT INTO WorkFaceGuiDef (FaceID,GuiID,IsUsed) VALUES ('IND_F3',7301,1)");
+            IList<string> oneThreshold = null;
             List<string> messages = RunDialogs(
                 delegate { frmGuiQulValueDefine.DefineGuiQul(new QulGuiInfo(7301), null, User); },
                 typeof(frmGuiQulValueDefine), (Action<Form>)delegate (Form form)
                 {
                     ToolStrip toolbar = Find<ToolStrip>(form, "toolStrip2");
+                    Find<ComboBox>(form, "cboQulName").Text = "3";    //一个临界值：两级
+                    toolbar.Items["tlbSave"].PerformClick();
+                    oneThreshold = QulGuiInfo.GetQulGuiValueList(7301).Values;
                     Find<ComboBox>(form, "cboQulName").Text = "5,1";
                     toolbar.Items["tlbSave"].PerformClick();
                     toolbar.Items["tlbDelete"].PerformClick();    //工作面在用：拒绝删除
+                    Find<ComboBox>(form, "cboQulName").Text = "";
+                    toolbar.Items["tlbSave"].PerformClick();      //没有量化说明：拒绝保存，已保存的量化不变
                     form.Close();
                 });
-            Assert.Single(messages);
+            Assert.Equal(new string[] { "x<3", "x>3" }, oneThreshold);
+            Assert.Equal(2, messages.Count);
             Assert.Contains("IND_F3", messages[0]);
+            Assert.Equal("请首先输入量化说明", messages[1]);
             SortedList<EnumQulGuiScore, string> values = QulGuiInfo.GetQulGuiValueList(7301);
             Assert.Equal(new string[] { "x<1", "5>=x>=1", "x>5" }, new List<string>(values.Values).ToArray());
             Assert.Equal(3, Count("BaseGuiPro WHERE GuiID=7301 AND QulExpression=QulName AND DefPerson='" + User + "'"));
