@@ -230,7 +230,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                     }
                                     else
                                     {
-                                        pChildItem = pItem.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemDouble, pBoreInfo.BoreNum.ToString() + "#孔", pDescipt.BoreValueList[pBoreInfo.BoreID]);
+                                        pChildItem = pItem.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemDouble, pBoreInfo.BoreNum.ToString() + "#孔", pDescipt.BoreValueList.ContainsKey(pBoreInfo.BoreID) ? pDescipt.BoreValueList[pBoreInfo.BoreID] : "");
                                         pChildItem.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                                         pChildItem.Id = pBoreInfo.BoreID;
                                         pChildItem.Description = pChildItem.Caption + pItem.Caption;
@@ -329,7 +329,14 @@ namespace IXVOTEC.MSRP.WFPClient
                             //gui非属性，gui单值型
                             if (pTempGuiInfo.GuiDimensionType == EnumGuiDimensionType.SingleValue)
                             {
-                                if (pItemDescript.ValueType == typeof(double))
+                                if (pItemDescript.ValueType == typeof(bool))
+                                {
+                                    bValue = false;
+                                    if (pItem.Value.ToString() == "有")
+                                        bValue = true;
+                                    pItemDescript.WorkFaceValue = bValue;
+                                }
+                                else if (pItemDescript.ValueType == typeof(double))
                                 {
                                     Value = 0.0;
                                     double.TryParse(pItem.Value.ToString(), out Value);
@@ -347,6 +354,8 @@ namespace IXVOTEC.MSRP.WFPClient
                                     short.TryParse(pItem.Value.ToString(), out sTemp);
                                     pItemDescript.WorkFaceValue = sTemp;
                                 }
+                                else
+                                    pItemDescript.WorkFaceValue = pItem.Value.ToString();
                             }
                             //gui非属性，gui钻孔维度型
                             else if (pTempGuiInfo.GuiDimensionType == EnumGuiDimensionType.BoreLevel)
