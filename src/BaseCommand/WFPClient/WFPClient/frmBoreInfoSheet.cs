@@ -104,7 +104,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 else
                 {
                     tsbSave_Click(this, new EventArgs());
-                    e.Cancel = false;
+                    e.Cancel = m_UpdateBoreInfoList.Count > 0;
                 }
             }
             catch(Exception) { }
@@ -919,8 +919,8 @@ namespace IXVOTEC.MSRP.WFPClient
                     BoreUpdateType = m_UpdateBoreInfoList[BoreNum].Key;
                     pBoreInfo= m_UpdateBoreInfoList[BoreNum].Value ;
 
-                    if(BoreUpdateType == EnumBoreUpdateType.Add ) pBoreInfo.SaveToDB();
-                    else if(BoreUpdateType == EnumBoreUpdateType.Modify) pBoreInfo.SaveToDB();                
+                    if ((BoreUpdateType == EnumBoreUpdateType.Add || BoreUpdateType == EnumBoreUpdateType.Modify) && !pBoreInfo.SaveToDB())
+                        throw new Exception("钻孔\"" + pBoreInfo.BoreName + "\"保存失败");
                 }
 
                 foreach(int Key in m_UpdateBoreInfoList.Keys) 
@@ -939,8 +939,9 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("在保存突出预测效检钻孔过程中发生错误:" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
         }
@@ -1179,6 +1180,18 @@ namespace IXVOTEC.MSRP.WFPClient
                 {
                     m_UpdateBoreInfoList.Remove(CurBoreID);
                     InputGrid.Row(CurActiveRowIdx).Delete();
+                    SortedList<int, KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>> pNewList = new SortedList<int, KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>>();
+                    foreach (KeyValuePair<int, KeyValuePair<EnumBoreUpdateType, WorkFaceBoreInfo>> pItem in m_UpdateBoreInfoList)
+                    {
+                        int NewKey = pItem.Key;
+                        if (pItem.Key > CurBoreID)
+                        {
+                            NewKey--;
+                            pItem.Value.Value.BoreNum = NewKey;
+                        }
+                        pNewList.Add(NewKey, pItem.Value);
+                    }
+                    m_UpdateBoreInfoList = pNewList;
                 }
                 UpdateInputSheetStatus();
                 SortedList<int, WorkFaceBoreInfo> pList = GetCurrentBoreInfoList();
@@ -1305,7 +1318,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     else return;
                 }
                 
-                SaveUpdatedBoreInfo();
+                if (SaveUpdatedBoreInfo() == false) return;
                 
                 
                 RequestWorkFaceStatusUpdate();
