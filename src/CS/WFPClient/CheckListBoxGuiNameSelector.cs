@@ -40,7 +40,11 @@ namespace IXVOTEC.MSRP.WFPClient
 
         protected void FunOnItemSelected(object pItem)
         {
-            if (!m_CheckedItemCol.ContainsKey(pItem.ToString()))
+            if (!CheckedItems.Contains(pItem))
+            {
+                m_CheckedItemCol.Remove(pItem.ToString());
+            }
+            else if (!m_CheckedItemCol.ContainsKey(pItem.ToString()))
             {
                 m_CheckedItemCol.Add(pItem.ToString(), m_InfoCol[pItem]);
             }
