@@ -59,7 +59,7 @@ namespace IXVOTEC.MSRP.WFPClient
             Nodes.Clear();
             if (pWKFaceBaseInfo.WorkFaceType == EnumWorkFaceType.Drivage)
             {
-                FunGetTunlDigRelationTunlCodeColAndAddToTreeView(pWKFaceBaseInfo);
+                m_ReletionTunnlCodeCol = FunGetTunlDigRelationTunlCodeColAndAddToTreeView(pWKFaceBaseInfo);
             }
             else if (pWKFaceBaseInfo.WorkFaceType == EnumWorkFaceType.MainCoalDig)
             {
@@ -70,7 +70,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 m_MachinTunlColNode = new TreeNode();
                 m_MachinTunlColNode.Name = "MachineTunnls";
                 m_MachinTunlColNode.Text = "机巷";
-                FunGetCoalDigTunlIDAndAddToTreeView(ref pWKFaceBaseInfo, ref m_WindTunlColNode, ref m_MachinTunlColNode);
+                m_ReletionTunnlCodeCol = FunGetCoalDigTunlIDAndAddToTreeView(ref pWKFaceBaseInfo, ref m_WindTunlColNode, ref m_MachinTunlColNode);
                 m_MachinTunlColNode.Expand();
                 m_WindTunlColNode.Expand();
                 Nodes.Add(m_WindTunlColNode);
