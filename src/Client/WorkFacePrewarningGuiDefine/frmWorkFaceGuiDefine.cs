@@ -546,6 +546,9 @@ namespace IXVOTEC.MSRP.WFPClient
                                 strSQl = "UpDate " + ZipClassName.GetLayerFullName(EnumLayerName.WorkFaceGuiDef)
                                          + " Set DefPerson=@UserID,DefTime=GetDate(),IsUsed=1 Where FaceID=@FaceID"
                                          + " And GuiID=" + Convert.ToInt32(lvwUsedGuiInfo.Items[i].Text.Trim());
+                                cmd.CommandText = strSQl;
+                                if (cnn.State != ConnectionState.Open) cnn.Open();
+                                cmd.ExecuteNonQuery();
                             }
                             else if (Convert.ToInt32(lvwUsedGuiInfo.Items[i].Tag.ToString().Substring(0, 1)) == (int)EnumGuiPropertyType.C)
                             {
