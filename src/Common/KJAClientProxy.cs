@@ -117,6 +117,8 @@ namespace IXVOTEC.MSRP.WFPClient
             }
             catch (Exception ex)
             {
+                ClientLoginEventArgs cliLoginEventArgs = new ClientLoginEventArgs(true, m_KJAServerInfo, "登录服务器失败:" + ex.Message);
+                if (OnClientLogin != null) OnClientLogin(this, cliLoginEventArgs);
             }
         }
 
@@ -128,7 +130,11 @@ namespace IXVOTEC.MSRP.WFPClient
             try
             {
                 //如果已经登录,先取消事件订阅
-                if (m_IsLogin) m_KJAServerObject.On_KJARealDataReleasetEvent -= new BroadCastEventHandler(this.SensorValueArriveEventHandler);
+                if (m_IsLogin)
+                {
+                    m_KJAServerObject.On_KJARealDataReleasetEvent -= new BroadCastEventHandler(m_KJAWraper.FunReleaseKJAData);
+                    m_KJAWraper.On_KJASensorValueDataReceived -= new BroadCastEventHandler(this.SensorValueArriveEventHandler);
+                }
                 this.m_GroupCode = GrouCode;
                 this.m_MineCode = MineCode;
                 this.m_UserLoginID = UserLoginID;
@@ -182,10 +188,10 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 if (m_KJAServerObject != null)
                 {
-                    m_KJAServerObject.On_KJARealDataReleasetEvent -= new BroadCastEventHandler(this.SensorValueArriveEventHandler);
+                    m_KJAWraper.On_KJASensorValueDataReceived -= new BroadCastEventHandler(this.SensorValueArriveEventHandler);
                     m_KJAServerObject = null;
-                    m_IsLogin = false;
                 }
+                m_IsLogin = false;
                 ClientLoginEventArgs cliLoginEventArgs = new ClientLoginEventArgs(true, m_KJAServerInfo, "登录服务器失败:" + ex.Message);
                 if (OnClientLogin != null) OnClientLogin(this, cliLoginEventArgs);
                 return false;
