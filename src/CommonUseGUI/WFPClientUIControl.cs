@@ -383,7 +383,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     CurLVItem.Name = CurWorkFaceInfo.WorkFaceCode;
                     CurLVItem.SubItems.Add(WarningState);
                     CurLVItem.SubItems.Add(WarningTrend);
-                    CurLVItem.SubItems.Add(Args.SirenResultInfo.SirenTime.ToString("MM-dd HH:mm"));
+                    CurLVItem.SubItems.Add((Args.SirenResultInfo != null ? Args.SirenResultInfo.SirenTime : Args.ReleaseTime).ToString("MM-dd HH:mm"));
                     CurLVItem.Tag = Args;
                 }
                 else
@@ -392,7 +392,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     CurLVItem.Name = CurWorkFaceInfo.WorkFaceCode;
                     CurLVItem.SubItems.Add(WarningState);
                     CurLVItem.SubItems.Add(WarningTrend);
-                    CurLVItem.SubItems.Add(Args.SirenResultInfo.SirenTime.ToString("MM-dd HH:mm"));
+                    CurLVItem.SubItems.Add((Args.SirenResultInfo != null ? Args.SirenResultInfo.SirenTime : Args.ReleaseTime).ToString("MM-dd HH:mm"));
                     CurLVItem.Tag = Args;
                     AddListViewItemDelegate AddListViewItemMethod = new AddListViewItemDelegate(lvwWFPResultInfo.Items.Add);
                     lvwWFPResultInfo.Invoke(AddListViewItemMethod, new object[] { CurLVItem });
