@@ -488,7 +488,14 @@ namespace IXVOTEC.MSRP.WFPClient
                     }
                     else
                     {
-                        int Number = Convert.ToInt32(pReader["Count"]);
+                        int Number;
+                        using (SqlConnection cConn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
+                        {
+                            cConn.Open();
+                            SqlCommand cCommand = new SqlCommand(strsql2, cConn);
+                            cCommand.Parameters.AddWithValue("@FaceID", m_pWorkFaceBaseInfo.WorkFaceCode ?? "");
+                            Number = Convert.ToInt32(cCommand.ExecuteScalar());
+                        }
                         if (IsNewGroup)
                         {
                             BoreUseType = EnumBoreUseType.Check;
@@ -1067,6 +1074,7 @@ namespace IXVOTEC.MSRP.WFPClient
             catch (Exception ex)
             {
                 MessageBox.Show("保存数据错误！" + ex.Message);
+                return;
             }
 
 
