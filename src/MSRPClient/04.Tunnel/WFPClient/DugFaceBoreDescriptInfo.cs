@@ -40,7 +40,7 @@ namespace IXVOTEC.MSRP.WFPClient
         /// <summary>
         /// 钻孔施工参数描述模版
         /// </summary>
-        private static string CBoreDescriptTemplet = string.Empty;
+        private string CBoreDescriptTemplet = string.Empty;
         WFPSheetInputValue m_WFPSheetInputValue = new WFPSheetInputValue(EnumWF2DefautValue.K1Andh2);
 
         /// <summary>
