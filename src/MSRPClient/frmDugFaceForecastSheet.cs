@@ -1398,7 +1398,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     TempCell.Text = TempWFBoreInfo.BoreDepth.ToString() + "m";
                 }    
                 string BoreLayerName = ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnelFace, EnumGeometryType.Polygon);
-                IFeatureLayer BoreMainPlanLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, BoreLayerName);
+                IFeatureLayer BoreMainPlanLayer = m_pMainMap != null ? MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, BoreLayerName) : m_DesignTunnLayer;
                 //初始化钻孔剖面图和平面图
                 CurBoreSketchCtrl.InitBoreSketchUIControl(m_CurWorkFaceInfo, BoreMainPlanLayer);
                 return LoadBoreSketchMap();
@@ -1526,6 +1526,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         m_Cur2DefaultValue = (EnumWF2DefautValue)CurOutberstType;
                         m_CurInputValue = new WFPSheetInputValue(m_Cur2DefaultValue);
                     }
+                    LoadCheckExitsSheet();
                     LoadInputSheetTemplet();
                     if (!LoadWorkFaceInfoToSheet(m_CurWorkFaceInfo)) return;
                     LoadBoreSketchMap();
@@ -1656,7 +1657,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (!LoadWorkFaceInfoToSheet(m_CurWorkFaceInfo)) return;
                 //初始化钻孔剖面图和平面图
                 string BoreLayerName = ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnelFace, EnumGeometryType.Polygon);
-                IFeatureLayer BoreMainPlanLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, BoreLayerName);
+                IFeatureLayer BoreMainPlanLayer = m_pMainMap != null ? MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, BoreLayerName) : m_DesignTunnLayer;
                 //初始化钻孔剖面图和平面图
                 CurBoreSketchCtrl.InitBoreSketchUIControl(m_CurWorkFaceInfo, BoreMainPlanLayer);
                 LoadBoreSketchMap();
@@ -1950,7 +1951,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 string strTip = "掘进面" + m_CurWorkFaceInfo.WorkFaceName + "的突出预测表单数据已经修改,是否保存?";
                 DialogResult TempResult = MessageBox.Show(strTip, Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                 if (TempResult == DialogResult.Yes)
+                {
                     tsbSaveAndPrewarning_Click(this, new EventArgs());
+                    if (m_IsUpdated) return;
+                }
                 else if (TempResult == DialogResult.Cancel)
                     return;
             }
