@@ -81,6 +81,7 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 pDataTable = null;
                 pTDataTable = null;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         
@@ -160,7 +161,7 @@ namespace IXVOTEC.MSRP.WFPClient
             }
             LoadHistoryDataToListView(m_GroupCode, m_MineCode, m_SensorCode, MinTime, MaxTime, out pDataTable);
 
-            this.tsbViewHistDataInDrawing.Enabled = true;
+            this.tsbViewHistDataInDrawing.Enabled = pDataTable != null;
         }
 
         /// <summary>
@@ -185,8 +186,12 @@ namespace IXVOTEC.MSRP.WFPClient
         private void tsbViewHistDataInDrawing_Click(object sender, EventArgs e)
         {
             string TabCaption = "图表历史值显示";
-            System.Windows.Forms.TabPage objTablePage = new System.Windows.Forms.TabPage(TabCaption);
+            System.Windows.Forms.TabPage objTablePage = IsAllTrue ? new System.Windows.Forms.TabPage(TabCaption) : this.tabViewHistoryData.TabPages[1];
             TChart chartWaterLevel = new TChart();
+            if (!IsAllTrue)
+            {
+                pChartRealDataView.Dispose();
+            }
             chartWaterLevel.Parent = objTablePage;
             chartWaterLevel.Dock = DockStyle.Fill;
 
@@ -195,17 +200,17 @@ namespace IXVOTEC.MSRP.WFPClient
             {
 
                 this.tabViewHistoryData.TabPages.Add(objTablePage);
-                this.tabViewHistoryData.SelectedIndex = 1;
-                if (pDataTable != null && pDataTable.Rows.Count > 0)
-                {
-                    InitTChartPara pInitTChartPara = new InitTChartPara();
-                    pInitTChartPara.TChartSetDefaultParameter(chartWaterLevel);
-                    pInitTChartPara.AddTimeDataToChart(chartWaterLevel, pDataTable);
-                }
-                this.IsViewRealData = true;
-                this.IsAllTrue = false;
-                this.tspFullScreen.Enabled = true;
             }
+            this.tabViewHistoryData.SelectedIndex = 1;
+            if (pDataTable != null && pDataTable.Rows.Count > 0)
+            {
+                InitTChartPara pInitTChartPara = new InitTChartPara();
+                pInitTChartPara.TChartSetDefaultParameter(chartWaterLevel);
+                pInitTChartPara.AddTimeDataToChart(chartWaterLevel, pDataTable);
+            }
+            this.IsViewRealData = true;
+            this.IsAllTrue = false;
+            this.tspFullScreen.Enabled = true;
         }
 
         private void tspFullScreen_Click(object sender, EventArgs e)
