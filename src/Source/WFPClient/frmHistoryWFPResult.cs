@@ -278,10 +278,11 @@ namespace IXVOTEC.MSRP.WFPClient
                         "CASE(A.PreSynGrade) WHEN " + (int)EnumSirenGrade.Safe + " THEN '安全' WHEN " + (int)EnumSirenGrade.Upset + " THEN '威胁' WHEN " + (int)EnumSirenGrade.Critical + " THEN '危险' WHEN " + (int)EnumSirenGrade.Crisis + " THEN '危机' WHEN " + (int)EnumSirenGrade.Disaster + " THEN '灾变' ELSE '安全' END AS SirenGrade," +
                         "CASE(B.PreSynGrade) WHEN " + (int)EnumGradeColor.Red + " THEN '红色警报' WHEN " + (int)EnumGradeColor.Orange + " THEN '橙色警报' ELSE '绿色警报' END AS ForecastGrade," +
                         "ISNULL(A.PreBurstType,-1) AS PrewarningBurstType,B.PreDescript,B.RcdTime " + 
-                        "FROM " + strMasterTable + " AS A," + strMasterTable + " AS B," + strFaceTable + 
-                        " AS C  WHERE A.PreUseType=" + (int)EnumPrewarnUseType.Q0PredictResult + 
+                        "FROM " + strMasterTable + " AS A LEFT OUTER JOIN " + strMasterTable + " AS B ON A.SerialNum=B.SerialNum" +
                         " AND B.PreUseType=" + (int)EnumPrewarnUseType.Q1PreliminaryResult +
-                        " AND A.SerialNum*=B.SerialNum AND A.FaceID=C.FaceID AND C.MineCode=@MineCode ORDER BY A.PreDate DESC";
+                        " INNER JOIN " + strFaceTable + " AS C ON A.FaceID=C.FaceID" +
+                        " WHERE A.PreUseType=" + (int)EnumPrewarnUseType.Q0PredictResult + 
+                        " AND C.MineCode=@MineCode ORDER BY A.PreDate DESC";
                     SqlDataAdapter sda = new SqlDataAdapter(strSQL, sdeConn);
                     sda.SelectCommand.Parameters.AddWithValue("@MineCode", ZipClassName.MineCode ?? string.Empty);
                     DataSet dataSet = new DataSet();
@@ -302,6 +303,9 @@ namespace IXVOTEC.MSRP.WFPClient
         /// </summary>
         private void InitMasterResultDataGridView()
         {
+            if (dgvResultInfo.Columns.Count == 0)
+                return;
+
             this.SuspendLayout();
 
             dgvResultInfo.Columns["SerialNum"].Visible = false;
