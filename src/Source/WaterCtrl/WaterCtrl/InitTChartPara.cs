@@ -645,15 +645,20 @@ namespace IXVOTEC.MSRP.WFPClient
                 pLines.Pointer.Visible = true;
 
                 pTChart.Axes.Left.Title.Lines = new string[] { "Y轴单位:QQ" };
-               System.DateTime  minTime = System.Convert.ToDateTime(pTable.Rows[0][1].ToString());
-                pLines.Add(minTime, 0, System.Drawing.Color.Transparent);
+               System.DateTime  minTime;
+                if (pTable.Rows.Count > 0 && pTable.Rows[0][1] != System.DBNull.Value)
+                {
+                    minTime = System.Convert.ToDateTime(pTable.Rows[0][1].ToString());
+                    pLines.Add(minTime, 0, System.Drawing.Color.Transparent);
+                }
                 for(int i=0;i< pTable.Rows.Count;i++)
                 {
                    DataRow row = pTable.Rows[i];
                     if (row["RecTime"] != System.DBNull.Value)
                        rectime = System.Convert.ToDateTime(row["RecTime"].ToString());
                     else continue;
-                    value = (double)row["DataValue"];
+                    if (row["DataValue"] == System.DBNull.Value) continue;
+                    value = System.Convert.ToDouble(row["DataValue"]);
                     pLines.Add(rectime, value);
                 }
                 pLines.ClickableLine = true;
@@ -677,15 +682,20 @@ namespace IXVOTEC.MSRP.WFPClient
                 pLines.Active = true;
                 pLines.Title = pTable.TableName;
                 pLines.Pointer.Visible = this.IsCheckRedDot;
-                System.DateTime minTime = System.Convert.ToDateTime(pTable.Rows[0][1].ToString());
-                pLines.Add(minTime, 0, System.Drawing.Color.Transparent);
+                System.DateTime minTime;
+                if (pTable.Rows.Count > 0 && pTable.Rows[0][1] != System.DBNull.Value)
+                {
+                    minTime = System.Convert.ToDateTime(pTable.Rows[0][1].ToString());
+                    pLines.Add(minTime, 0, System.Drawing.Color.Transparent);
+                }
                 for (int i = 0; i < pTable.Rows.Count; i++)
                 {
                     System.Data.DataRow row = pTable.Rows[i];
                     if (row["RecTime"] != System.DBNull.Value)
                         rectime = System.Convert.ToDateTime(row["RecTime"].ToString());
                     else continue;
-                    value = (double)row["DataValue"];
+                    if (row["DataValue"] == System.DBNull.Value) continue;
+                    value = System.Convert.ToDouble(row["DataValue"]);
                     pLines.Add(rectime, value);
                 }
                 pLines.ClickableLine = true;
