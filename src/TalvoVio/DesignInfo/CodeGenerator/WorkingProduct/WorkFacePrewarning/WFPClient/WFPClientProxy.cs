@@ -164,7 +164,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 }
 
 
-                m_GroupCode = this.GroupCode;
+                m_GroupCode = GrouCode;
                 m_MineCode = MineCode;
                 m_UserLoginID = UserLoginID;
                 
