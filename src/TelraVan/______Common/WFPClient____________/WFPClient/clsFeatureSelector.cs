@@ -36,6 +36,7 @@ namespace IXVOTEC.MSRP.WFPClient
             if (m_CurrentElement != null)
             {
                 ((IActiveView)m_Map).GraphicsContainer.DeleteElement(m_CurrentElement);
+                m_CurrentElement = null;
             }
             pTunlFeatureLayer = (IFeatureLayer)GuiTunlInfo.FunGetLayer(TunlLayerName, m_Map);
 
@@ -76,6 +77,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (m_CurrentElement != null)
                 {
                     ((IActiveView)m_Map).GraphicsContainer.DeleteElement(m_CurrentElement);
+                    m_CurrentElement = null;
                 }
                 SortedList pRelationTunlCol;
                 if (pWKFaceInfo.WorkFaceType == EnumWorkFaceType.HuanSai)
@@ -240,6 +242,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (m_CurrentElement != null)
                 {
                     ((IActiveView)m_Map).GraphicsContainer.DeleteElement(m_CurrentElement);
+                    m_CurrentElement = null;
                     ((IActiveView)m_Map).Refresh();
                 }
             }
