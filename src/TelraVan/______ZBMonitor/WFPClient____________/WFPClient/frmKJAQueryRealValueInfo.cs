@@ -62,10 +62,11 @@ namespace IXVOTEC.MSRP.WFPClient
                 this.pDataTable = pTDataTable;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 this.pDataTable = null;
                 pTDataTable = null;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -78,7 +79,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 System.DateTime dt3 = dt2; dt2 = dt1; dt1 = dt3;
             }
             this.LoadRealDataToListView(m_GroupCode, m_MineCode, m_SensorCode, dt1, dt2, out this.pDataTable);
-            this.tsbViewRealDataInDrawing.Enabled = true;
+            this.tsbViewRealDataInDrawing.Enabled = this.pDataTable != null;
         }      
 
         private void tspQuit_Click(object sender, EventArgs e)
@@ -137,25 +138,26 @@ namespace IXVOTEC.MSRP.WFPClient
         private void tsbViewRealDataInDrawing_Click(object sender, EventArgs e)
         {
             string pPageTitle = "图表实时值显示";
-            TabPage pTabPageRealDataView = new TabPage(pPageTitle);
+            TabPage pTabPageRealDataView = IsAllTrue ? new TabPage(pPageTitle) : tabKJADataView.TabPages[1];
             Steema.TeeChart.TChart pRealDataView = new Steema.TeeChart.TChart();
+            if (!IsAllTrue) pChartRealDataView.Dispose();
             pRealDataView.Parent = pTabPageRealDataView;
             pRealDataView.Dock = DockStyle.Fill;
             pChartRealDataView = pRealDataView;
             if (IsAllTrue == true)
             {
                 tabKJADataView.TabPages.Add(pTabPageRealDataView);
-                tabKJADataView.SelectedIndex = 1;
-                if (pDataTable != null && pDataTable.Rows.Count > 0)
-                {
-                    InitTChartPara pInitTChartPara = new InitTChartPara();
-                    pInitTChartPara.TChartSetDefaultParameter(pRealDataView);
-                    pInitTChartPara.AddTimeDataToChart(pRealDataView, pDataTable);
-                }
-                IsViewRealData = true;
-                IsAllTrue = false;
-                tspFullScreen.Enabled = true;
             }
+            tabKJADataView.SelectedIndex = 1;
+            if (pDataTable != null && pDataTable.Rows.Count > 0)
+            {
+                InitTChartPara pInitTChartPara = new InitTChartPara();
+                pInitTChartPara.TChartSetDefaultParameter(pRealDataView);
+                pInitTChartPara.AddTimeDataToChart(pRealDataView, pDataTable);
+            }
+            IsViewRealData = true;
+            IsAllTrue = false;
+            tspFullScreen.Enabled = true;
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
