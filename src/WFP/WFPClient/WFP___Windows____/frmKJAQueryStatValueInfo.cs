@@ -541,7 +541,7 @@ namespace IXVOTEC.MSRP.WFPClient
             try
             {
                 string TableName = KJAZipClassName.GetShortTableName(EnumTableName.KJASensorData, MineCode, GroupCode, SensorCode);
-                string strSql = "select DataValue,RecTime,Perp,SensorCode,KvValue from " + TableName + " where RecTime between @MinTime and @MaxTime";
+                string strSql = "select DataValue,RecTime,Perp,SensorCode,KvValue from " + TableName + " where RecTime between @MinTime and @MaxTime and DataValue is not null";
                 using (SqlConnection pSqlConn = new SqlConnection(Convert.ToString(KJASystemInfo.MSRPKJAConnInfo.KJAConnString)))
                 {
                     SqlCommand pSqlComm = new SqlCommand(strSql, pSqlConn);
@@ -558,8 +558,9 @@ namespace IXVOTEC.MSRP.WFPClient
                     return pTable;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
 
@@ -792,7 +793,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 else if (pDateTime.Day != TempDateTime.Day)
                 {
                     RtnDateTime = pDateTime.AddMinutes(-1 * pDateTime.Minute);
-                    RtnDateTime = pDateTime.AddHours(-1 * pDateTime.Day);
+                    RtnDateTime = RtnDateTime.AddHours(-1 * RtnDateTime.Hour);
                     return RtnDateTime;
                 }
                 else
@@ -890,7 +891,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 }
             }
-            tspViewResult.Enabled = true;   
+            tspViewResult.Enabled = pDataTable != null;   
         }
         private void rdbMin_CheckedChanged(object sender, EventArgs e)
         {
@@ -941,27 +942,28 @@ namespace IXVOTEC.MSRP.WFPClient
         {
 
             string TabPageName = "图表实时值显示";
-            TabPage pTabPageCur = new TabPage(TabPageName);
+            TabPage pTabPageCur = IsAllTrue ? new TabPage(TabPageName) : tabViewResult.TabPages[1];
 
             TChart TChartRealDataView = new TChart();
+            if (!IsAllTrue) pChartRealDataView.Dispose();
             TChartRealDataView.Parent = pTabPageCur;
             TChartRealDataView.Dock = DockStyle.Fill;
             pChartRealDataView = TChartRealDataView; 
             if(IsAllTrue)
             {
                 tabViewResult.TabPages.Add(pTabPageCur);
-                tabViewResult.SelectedIndex = 1;
-
-                if (pDataTable.Rows.Count > 0)
-                {
-                    InitTChartPara pView = new InitTChartPara();
-                    pView.TChartSetDefaultParameter(TChartRealDataView);
-                    pView.AddTimeDataToChart(TChartRealDataView, pDataTable);
-                }
-                IsViewRealData = true;
-                IsAllTrue = false;
-                tspFullScreen.Enabled = true;
             }
+            tabViewResult.SelectedIndex = 1;
+
+            if (pDataTable != null && pDataTable.Rows.Count > 0)
+            {
+                InitTChartPara pView = new InitTChartPara();
+                pView.TChartSetDefaultParameter(TChartRealDataView);
+                pView.AddTimeDataToChart(TChartRealDataView, pDataTable);
+            }
+            IsViewRealData = true;
+            IsAllTrue = false;
+            tspFullScreen.Enabled = true;
         }
 
         private void tspFullScreen_Click(object sender, EventArgs e)
