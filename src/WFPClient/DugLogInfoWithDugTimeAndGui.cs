@@ -69,7 +69,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 string strSql = "SELECT DugDate FROM " + ZipClassName.GetLayerFullName( EnumLayerName.巷道掘进记录 ) + " WHERE DugFaceID=@DugFaceID"
                     + " AND DugLogID IN (SELECT TOP 1 DugLogID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.巷道掘进记录) +
-                    " WHERE DugLogID>" + this.DugLogID + " AND DugFaceID=@DugFaceID)";
+                    " WHERE DugLogID>" + this.DugLogID + " AND DugFaceID=@DugFaceID ORDER BY DugLogID)";
 
                 using (cn)
                 {
