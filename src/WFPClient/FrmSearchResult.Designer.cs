@@ -138,8 +138,11 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                m_ToolStrip = new GuiAnalysisToolStrip(m_MessagePath, pWKFaceBaseInfo);
-                m_ToolStrip.ON_TunnlTypeSelectChanged +=new EVENT_TunnlTypeSelectChanged(FunOnTunnlTypeSelectedChange);
+                if (m_ToolStrip == null)
+                {
+                    m_ToolStrip = new GuiAnalysisToolStrip(m_MessagePath, pWKFaceBaseInfo);
+                    m_ToolStrip.ON_TunnlTypeSelectChanged +=new EVENT_TunnlTypeSelectChanged(FunOnTunnlTypeSelectedChange);
+                }
                 this.Text = "工作面:" + pWKFaceBaseInfo.WorkFaceName;
                 TbControlGuiInfo.TabPages.Clear();
                 for (int i = 0; i < pWKFaceBaseInfo.ProGuiInfoCol.Count; i++)
