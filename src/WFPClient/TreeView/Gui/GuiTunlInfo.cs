@@ -124,7 +124,7 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 EndVerticIndex = pPntCln.PointCount - 1;
             }
-            for (int t = StartVerticIndex; t < EndVerticIndex; t++)
+            for (int t = StartVerticIndex; t <= EndVerticIndex; t++)
             {
                 pPnt = pPntCln.get_Point(t);
                 pNewPline.AddPoint(pPnt, ref o1, ref o2);
@@ -194,7 +194,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         }
                     }
                 }
-                return pReturnLayer;
+                return null;
             }
             catch
             {
