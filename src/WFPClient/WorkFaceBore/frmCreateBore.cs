@@ -752,7 +752,7 @@ namespace IXVOTEC.MSRP.WFPClient
             }
             catch (Exception ex)
             {
- 
+                MessageBox.Show(ex.Message, "系统提示");
             }
 
         }
