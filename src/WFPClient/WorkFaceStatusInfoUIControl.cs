@@ -613,6 +613,10 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 lstbAllWorkFace.Clear();
                 lstbAllWorkFace.Clear();
+                m_AllCoalFaceID.Clear();
+                m_AllDugFaceID.Clear();
+                m_AllWorkFaceID.Clear();
+                GetAllWorkFaceID();
                 LoadAllWorkFaceIDToListView();
             }
             catch (System.Exception)
