@@ -150,9 +150,9 @@ namespace IXVOTEC.MSRP.WFPClient
                     return pMonitorTable;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                return null;
+                throw new Exception(ex.Message, ex);
             }
 
         }
