@@ -619,6 +619,7 @@ namespace IXVOTEC.MSRP.WFPClient
             }
             catch (Exception ex)
             {
+                m_QulExpressionArray = null;
                 MessageBox.Show("在校验定性指标量化表达式中过程中发生错误:" + ex.Message+",请检查输入是否正确", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
