@@ -264,7 +264,7 @@ namespace IXVOTEC.MSRP.WFPClient
         /// <param name="e"></param>
         private void frmWFPUserChat_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (m_CurWFPClientProxy == null || m_CurWFPClientProxy.IsLoginWFPServer == false)
+            if (m_CurWFPClientProxy == null)
                 return;
             if (m_CurUserChatInfo.SrcClientInfo is WFPClientProxy)
             {
