@@ -187,8 +187,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 this.dgvQueryResult.Columns["操作员"].Width = 80;
                 this.dgvQueryResult.Columns["记录时间"].Width = 120;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("查询工作面历史突出预测表单失败:" + ex.Message,
+                    Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
