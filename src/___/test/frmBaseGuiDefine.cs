@@ -2203,8 +2203,8 @@ namespace IXVOTEC.MSRP.WFPClient
                     CurDataReader.Close();
 
                     SqlQuery = "SELECT DISTINCT EnName,ChName FROM " + GuiLayerName + " WHERE PropertyType=" + ((int)EnumGuiPropertyType.Quantitative).ToString()
-                        + " AND (DimensionType=" + ((int)EnumGuiDimensionType.PlaneDist).ToString() + ")"
-                        + "     OR (DimensionType=" + ((int)EnumGuiDimensionType.SolidDist).ToString() + ") AND IsUsed=1";
+                        + " AND (DimensionType=" + ((int)EnumGuiDimensionType.PlaneDist).ToString()
+                        + "     OR DimensionType=" + ((int)EnumGuiDimensionType.SolidDist).ToString() + ") AND IsUsed=1";
                     CurCommand.CommandText = SqlQuery;
                     CurDataReader = CurCommand.ExecuteReader();
                     while (CurDataReader.Read())
