@@ -976,7 +976,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 //2.加载钻孔平面图
                 string layerFullName = ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnel, EnumGeometryType.Line);
-                IFeatureLayer designTunnLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, layerFullName);
+                IFeatureLayer designTunnLayer = m_pMainMap != null ? MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, layerFullName) : m_DesignTunnLayer;
                 CurBoreSketchCtrl.InitBoreSketchUIControl(m_CurWorkFaceInfo, designTunnLayer);
                 return LoadBoreSketchMap();
             }
@@ -1207,7 +1207,9 @@ namespace IXVOTEC.MSRP.WFPClient
                 else
                     tmpRowPoint = CFootTopDepthValueRowIdx;
                 int localBoreIdx = (FullRowIdx - tmpRowPoint) / 2;
-                int totalBoreIdx = CurSheetIdx * CHeadMaxBoreCount + localBoreIdx;
+                int totalBoreIdx = localBoreIdx;
+                for (int k = 0; k < CurSheetIdx; k++)
+                    totalBoreIdx += m_SheetBoreAllotList.Values[k].Key;
                 if (totalBoreIdx < m_BoreSheetAllotList.Count)
                     return m_BoreSheetAllotList.Keys[totalBoreIdx];
                 else
@@ -1275,8 +1277,8 @@ namespace IXVOTEC.MSRP.WFPClient
                                     tmpMergeRange.Merge();
                                 }
                                 //粘贴合并行
-                                FlexCell.Range tmpCopyRange = tmpGrid.Range(CHeadTopDepthValueRowIdx, CStartDepthColIdx,
-                                                                                        CHeadTopDepthValueRowIdx, CStartDepthColIdx + 24);
+                                FlexCell.Range tmpCopyRange = tmpGrid.Range(CHeadTopDepthValueRowIdx + 1, CStartDepthColIdx,
+                                                                                        CHeadTopDepthValueRowIdx + 1, CStartDepthColIdx + 24);
                                 tmpCopyRange.SelectCells();
                                 tmpGrid.Selection.CopyData();
                                 for (int row = CHeadTopDepthValueRowIdx + 2; row < tmpGrid.Rows; row += 2)
@@ -1340,8 +1342,8 @@ namespace IXVOTEC.MSRP.WFPClient
                                     tmpMergeRange.Merge();
                                 }
                                 //粘贴合并行
-                                FlexCell.Range tmpCopyRange = tmpGrid.Range(CFootTopDepthValueRowIdx, CStartDepthColIdx,
-                                                                                        CFootTopDepthValueRowIdx, CStartDepthColIdx + 24);
+                                FlexCell.Range tmpCopyRange = tmpGrid.Range(CFootTopDepthValueRowIdx + 1, CStartDepthColIdx,
+                                                                                        CFootTopDepthValueRowIdx + 1, CStartDepthColIdx + 24);
                                 tmpCopyRange.SelectCells();
                                 tmpGrid.Selection.CopyData();
                                 for (int row = CFootTopDepthValueRowIdx + 2; row < CFootBottomDepthValueRowIdx; row += 2)
@@ -1986,7 +1988,9 @@ namespace IXVOTEC.MSRP.WFPClient
                     return false;
                 int tmpID = m_BoreSheetAllotList.Keys[CurBoreIdx];
                 int tSheetIdx = m_BoreSheetAllotList[tmpID];
-                int boreIdx = CurBoreIdx - tSheetIdx * CHeadMaxBoreCount + 1;
+                int boreIdx = CurBoreIdx + 1;
+                for (int k = 0; k < tSheetIdx; k++)
+                    boreIdx -= m_SheetBoreAllotList.Values[k].Key;
                 EnumOutburstSheetType sheetType = m_SheetInfoList[tSheetIdx].Key;
                 Grid tmpSheet = m_SheetBoreAllotList.Values[tSheetIdx].Value;
                 int rowIdx = 0;
@@ -2235,6 +2239,8 @@ namespace IXVOTEC.MSRP.WFPClient
                     m_Cur2DefaultValue = (EnumWF2DefautValue)outval;
                     m_CurInputValue = new WFPSheetInputValue(m_Cur2DefaultValue);
 
+                    LoadCheckExitsSheet();
+                    m_SheetInfoList = AllotBoreAndCreateGrid(m_AllBoreInfoList.Count);
                     LoadInputSheetTemplet();
 
                     //2.将钻孔及开孔信息加载到Grid表单中
@@ -2244,7 +2250,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                     //3.准备本工作面的平面图
                     string tmpDesignTunnLayerName = ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnel, EnumGeometryType.Line);
-                    IFeatureLayer tmpDesignTunnLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, tmpDesignTunnLayerName);
+                    IFeatureLayer tmpDesignTunnLayer = m_pMainMap != null ? MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, tmpDesignTunnLayerName) : m_DesignTunnLayer;
                     CurBoreSketchCtrl.InitBoreSketchUIControl(m_CurWorkFaceInfo, tmpDesignTunnLayer);
                     LoadBoreSketchMap();
 
@@ -2326,7 +2332,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 //2.准备本工作面的平面图
                 string tmpDesignTunnLayerName = ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnel, EnumGeometryType.Line);
-                IFeatureLayer tmpDesignTunnLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, tmpDesignTunnLayerName);
+                IFeatureLayer tmpDesignTunnLayer = m_pMainMap != null ? MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMainMap, tmpDesignTunnLayerName) : m_DesignTunnLayer;
                 CurBoreSketchCtrl.InitBoreSketchUIControl(m_CurWorkFaceInfo, tmpDesignTunnLayer);
                 LoadBoreSketchMap();
 
@@ -2505,7 +2511,8 @@ namespace IXVOTEC.MSRP.WFPClient
                 //2,收集出试点预测表单表的数据
                 SortedList<int, SortedList<int, double>> tmpSDepthValueList;
                 SortedList<int, SortedList<int, double>> tmpK1DepthValueList;
-                GatherBoreK1AndSFromUI(out tmpSDepthValueList, out tmpK1DepthValueList);
+                if (!GatherBoreK1AndSFromUI(out tmpSDepthValueList, out tmpK1DepthValueList))
+                    throw new Exception("收集采煤面突出预测指标值失败");
 
                 //3,收集平均煤层厚度及松软厚度值
                 double tmpAvgLooseThick = 0;
@@ -2674,7 +2681,10 @@ namespace IXVOTEC.MSRP.WFPClient
                 DialogResult testDialog = MessageBox.Show(tmpMsg, Application.ProductName, MessageBoxButtons.YesNoCancel,
                                                      MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                 if (testDialog == DialogResult.Yes)
+                {
                     tsbSaveAndPrewarning_Click(this, new EventArgs());
+                    if (m_IsUpdated) return;
+                }
                 else if (testDialog == DialogResult.Cancel) return;
             }
             this.Close();
