@@ -273,6 +273,12 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new KJASensorArriveDelegate(CurKJAClientProxy_OnKJASensorValueArrive), sender, SensorValueList);
+                    return;
+                }
+
                 m_LocalSensorValueInfoList = SensorValueList;
                 blDataArrive = true;
 
@@ -1171,9 +1177,10 @@ namespace IXVOTEC.MSRP.WFPClient
                         pPoint.Y = pSensorPoint.Y + 2;
 
                         #region 取得返回的实时数据
+                        pKJSensorValueInfo = null;
                         if (SensorValueList.ContainsKey(sSensorCode))
                         {
-                            pKJSensorValueInfo = m_LocalSensorValueInfoList[sSensorCode];
+                            pKJSensorValueInfo = SensorValueList[sSensorCode];
                         }
                         #endregion
 
