@@ -8,7 +8,7 @@ namespace IXVOTEC.MSRP.WFPClient
 {
     public class CoalFaceBoreDescriptInfo : IWorkFaceBoreDescriptInfo
     {
-        private static string CBoreDescriptTemplet = string.Empty;
+        private string CBoreDescriptTemplet = string.Empty;
 
         internal const string CBlockPipe = "BlockPipe";
         internal const string CGasGush = "GasGush";
