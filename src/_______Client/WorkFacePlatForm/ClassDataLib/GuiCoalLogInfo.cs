@@ -86,7 +86,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     SqlConnection sqlConn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString);
                     SqlCommand sqlCmd = sqlConn.CreateCommand();
                     string sqlStrr = "SELECT CoalDate FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MM_CoalLog) + " WHERE CoalFaceID=@CoalFaceID AND CoalLogID IN " +
-                        "(SELECT TOP 1 CoalLogID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MM_CoalLog) + " WHERE CoalLogID>@DugLogID AND CoalFaceID=@CoalFaceID)";
+                        "(SELECT TOP 1 CoalLogID FROM " + ZipClassName.GetLayerFullName(EnumLayerName.MM_CoalLog) + " WHERE CoalLogID>@DugLogID AND CoalFaceID=@CoalFaceID ORDER BY CoalLogID)";
                     sqlCmd.Parameters.AddWithValue("@CoalFaceID", base.CoalFaceID.ToString());
                     sqlCmd.Parameters.AddWithValue("@DugLogID", DugLogID);
                     using (sqlConn)
