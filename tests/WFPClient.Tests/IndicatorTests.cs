@@ -226,14 +226,18 @@ namespace WFPClient.Tests
                     Find<ComboBox>(form, "cboQulName").Text = "5,1";
                     toolbar.Items["tlbSave"].PerformClick();
                     toolbar.Items["tlbDelete"].PerformClick();    //工作面在用：拒绝删除
+                    Find<ComboBox>(form, "cboQulName").Text = "5,x";
+                    toolbar.Items["tlbSave"].PerformClick();      //量化说明有误：拒绝保存，已保存的量化不变
                     Find<ComboBox>(form, "cboQulName").Text = "";
                     toolbar.Items["tlbSave"].PerformClick();      //没有量化说明：拒绝保存，已保存的量化不变
                     form.Close();
                 });
             Assert.Equal(new string[] { "x<3", "x>3" }, oneThreshold);
-            Assert.Equal(2, messages.Count);
+            Assert.Equal(4, messages.Count);
             Assert.Contains("IND_F3", messages[0]);
-            Assert.Equal("请首先输入量化说明", messages[1]);
+            Assert.Contains("请检查输入是否正确", messages[1]);
+            Assert.Equal("请首先输入量化说明", messages[2]);
+            Assert.Equal("请首先输入量化说明", messages[3]);
             SortedList<EnumQulGuiScore, string> values = QulGuiInfo.GetQulGuiValueList(7301);
             Assert.Equal(new string[] { "x<1", "5>=x>=1", "x>5" }, new List<string>(values.Values).ToArray());
             Assert.Equal(3, Count("BaseGuiPro WHERE GuiID=7301 AND QulExpression=QulName AND DefPerson='" + User + "'"));
@@ -282,12 +286,15 @@ namespace WFPClient.Tests
                         usedAfterSave.Add(item.Text);
                         if (item.Text == "7402") cTag = item.Tag.ToString();
                     }
+                    //已定义的因子指标仍在列表中：保存时重设为在用，定义者为当前用户
+                    Exec("UPDATE WorkFaceGuiDef SET IsUsed=0,DefPerson='ind_other' WHERE FaceID='IND_F4' AND GuiID=7401");
+                    Find<Button>(form, "btnOK").PerformClick();
                     form.Close();
                 });
-            Assert.Equal(new string[] { "保存成功!" }, messages.ToArray());
+            Assert.Equal(new string[] { "保存成功!", "保存成功!" }, messages.ToArray());
             Assert.Equal(new string[] { "7401", "7402" }, usedAfterSave.ToArray());
             Assert.Equal("0," + firstQunID, cTag);
-            Assert.Equal(1, Count("WorkFaceGuiDef WHERE FaceID='IND_F4' AND GuiID=7401 AND DefPerson='" + User + "'"));
+            Assert.Equal(1, Count("WorkFaceGuiDef WHERE FaceID='IND_F4' AND GuiID=7401 AND IsUsed=1 AND DefPerson='" + User + "'"));
             Assert.Equal(1, Count("WorkFaceGuiQunDef WHERE FaceID='IND_F4' AND GuiID=7402 AND QunID=" + firstQunID));
             ArrayList faces = new QulGuiInfo(7401).WorkFaceUsingCurrentGui();
             Assert.Equal(new object[] { "IND_F4面(IND_F4)" }, faces.ToArray());
