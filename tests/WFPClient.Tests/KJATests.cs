@@ -123,20 +123,33 @@ namespace WFPClient.Tests
                 Assert.Equal(2, shown.Rows.Count);
                 Assert.Equal(2.5, (double)shown.Rows[0]["DataValue"]);
                 Assert.Equal(T0.AddMinutes(20), (DateTime)shown.Rows[1]["RecTime"]);
+
+                //换一个更宽的时间段再画图：图表页上是新时间段的 4 个点
+                UiTestHelper.FindToolItem(form, "tsbViewHistDataInDrawing").PerformClick();
+                Find<DateTimePicker>(form, "dtpTimeFrom").Value = T0.AddMinutes(-5);
+                Find<DateTimePicker>(form, "dtpTimeTo").Value = T0.AddMinutes(35);
+                Find<Button>(form, "btnLoadHistoryData").PerformClick();
+                UiTestHelper.FindToolItem(form, "tsbViewHistDataInDrawing").PerformClick();
+                string file = Path.GetTempFileName();
+                ((Steema.TeeChart.TChart)Find<TabControl>(form, "tabViewHistoryData").TabPages[1].Controls[0]).Export.Data.Excel.Save(file);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(6, lines.Length); //表头、首个采样时刻的 0 值点和 4 个采样
+                Assert.EndsWith("\t4.5", lines[5]);
             }
         }
 
-        //每段 10 分钟，从段内第一个采样算起：{0,4,8} {12,16} {30}
+        //每段 10 分钟，从段内第一个采样算起：{0,4,8} {12,16} {30}；每段一天的平均值记在当天 0 点
         [Theory]
-        [InlineData("rdbAverage", new double[] { 0, 4, 12, 8.5, 30, 2 })]
-        [InlineData("rdbMin", new double[] { 4, 3, 12, 8, 30, 2 })]
-        [InlineData("rdbMax", new double[] { 0, 5, 16, 9, 30, 2 })]
-        public void StatisticsWindowGivesMinMaxAndAverageOfEachSegment(string radio, double[] minuteAndValue)
+        [InlineData("rdbAverage", 10, new double[] { 0, 4, 12, 8.5, 30, 2 })]
+        [InlineData("rdbMin", 10, new double[] { 4, 3, 12, 8, 30, 2 })]
+        [InlineData("rdbMax", 10, new double[] { 0, 5, 16, 9, 30, 2 })]
+        [InlineData("rdbAverage", 1440, new double[] { -480, 31.0 / 6 })]
+        public void StatisticsWindowGivesMinMaxAndAverageOfEachSegment(string radio, int segment, double[] minuteAndValue)
         {
-            string user = "kja_stat_" + radio;
+            string user = "kja_stat_" + radio + segment;
             string sensor = "ST" + Guid.NewGuid().ToString("N").Substring(0, 6);
             AddSamples(sensor, 0, 5, 4, 3, 8, 4, 12, 8, 16, 9, 30, 2);
-            KJAReceiveSetting setting = SaveSetting(user, 10);
+            KJAReceiveSetting setting = SaveSetting(user, segment);
             using (frmKJAQueryStatValueInfo form = new frmKJAQueryStatValueInfo("G01", Mine, user, sensor, setting))
             {
                 form.Show();
@@ -262,6 +275,14 @@ namespace WFPClient.Tests
                 WaitFor(() => graphics.LocateElements(near, 0.01) != null);
                 ITextElement text = graphics.LocateElements(near, 0.01).Next() as ITextElement;
                 Assert.Equal("0.5", text.Text);
+
+                //传感器移出视图后，视图内没有值的传感器 X 不标出数值
+                EnvelopeClass right = new EnvelopeClass();
+                right.XMin = 200; right.YMin = 0; right.XMax = 1200; right.YMax = 1000;
+                ((IActiveView)panel.MainMap).Extent = right;
+                WaitFor(() => graphics.LocateElements(near, 0.01) == null);
+                near.X = 302;
+                Assert.Null(graphics.LocateElements(near, 0.01));
 
                 ListView list = Find<ListView>(panel, "lvwSensorRealValueInfo");
                 list.Items[0].Selected = list.Items[0].Text == sensor;
