@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.Windows.Forms;
 using IXVOTEC.MSRP.MetadataLib;
 using IXVOTEC.MSRP.SystemConfig;
@@ -36,7 +37,15 @@ namespace WFPClient.Tests
                 FlexCell.Grid grid = OpenFace(sheet, "BORES-SHEET");
                 TypeDugBore(grid, 4, "1#", "5");
                 FindToolItem(grid.ContextMenuStrip, "ctmAddBore").PerformClick();
-                TypeDugBore(grid, 5, "2#", "-5");
+                TypeDugBore(grid, 5, "X#", "5");
+                FindToolItem(grid.ContextMenuStrip, "ctmAddBore").PerformClick();
+                TypeDugBore(grid, 6, "2#", "-5");
+                FindToolItem(grid.ContextMenuStrip, "ctmAddBore").PerformClick();
+                //the middle bore is deleted before the save: the bores after it move up
+                grid.Cell(5, 1).SetFocus();
+                grid.ContextMenuStrip.Show(grid, Point.Empty);
+                FindToolItem(grid.ContextMenuStrip, "ctmDeleteBore").PerformClick();
+                grid.ContextMenuStrip.Close();
                 Assert.Empty(UiTestHelper.CloseMessageBoxes(delegate { FindToolItem(sheet, "tsbSave").PerformClick(); }));
 
                 DateTime lastDate;

@@ -84,10 +84,17 @@ namespace WFPClient.Tests
         {
             NewFace("SHT-COAL", EnumWorkFaceType.CoalFace, 9821);
             Exec("INSERT INTO WorkFaceGuiQunDef (FaceID,GuiID,IsUsed,IsSheetInput) VALUES ('SHT-COAL'," + LooseThick + ",1,0)");
+            //46 bores: two head sheets of 13 bores, then foot sheets of 19 and of 1
+            for (int i = 3; i <= 46; i++)
+                Exec("INSERT INTO CHT_YUCEKONGSHUXINXI (FaceID,OperationLogID,BoreUseType,GroupNum,BoreNum,BoreName,BoreDate,Class,BoreDepth,BoreWZ3,BoreSpace)"
+                    + " SELECT FaceID,OperationLogID,BoreUseType,GroupNum," + i + ",'" + i + "#',BoreDate,Class,BoreDepth,BoreWZ3,BoreSpace FROM CHT_YUCEKONGSHUXINXI WHERE FaceID='SHT-COAL' AND BoreNum=2");
             HostForm host = new HostForm();
             Form sheet = OpenSheet(new CoalFaceForecastSheet(), host);
             Grid head = NewSheet(sheet, "SHT-COAL");
-            Assert.Equal(2, ((TabControl)sheet.Controls.Find("tabCtrlMain", true)[0]).TabPages.Count);
+            TabControl tabs = (TabControl)sheet.Controls.Find("tabCtrlMain", true)[0];
+            Assert.Equal(4, tabs.TabPages.Count);
+            //K1 at 2 m of the last bore, on the second foot sheet
+            ((Grid)tabs.TabPages[3].Controls[0]).Cell(4, 8).Text = "0.45";
             head.Cell(2, 31).Text = "C-9";
             head.Cell(13, 5).Text = "0.4";
             head.Cell(13, 7).Text = "0.6";
@@ -107,9 +114,9 @@ namespace WFPClient.Tests
 
             int rid = Scalar("SELECT RID FROM TN_WFPSheetAreaTable WHERE FaceID='SHT-COAL'");
             Assert.Equal("2.5", Text("SELECT WorkFaceCoalThickness FROM TN_WFPSheetAreaTable WHERE RID=" + rid));
-            Assert.Equal("0.3@2|0.35@4|150@2", Values(rid));
+            Assert.Equal("0.3@2|0.35@4|0.45@2|150@2", Values(rid));
             Assert.Equal("0.5", Text("SELECT GuiSrcValue FROM FormGuiQulValue WHERE GeneralRID=" + rid + " AND GuiID=" + LooseThick));
-            Assert.Equal("8", Text("SELECT SheetType FROM TN_WFPSheet WHERE GeneralRID=" + rid + " AND SheetNum=1"));
+            Assert.Equal("8", Text("SELECT SheetType FROM TN_WFPSheet WHERE GeneralRID=" + rid + " AND SheetNum=3"));
             Assert.Equal("C-9", SavedSheet(rid, 0).Cell(2, 31).Text);
             Assert.Equal(EnumWorkFaceAdvanceType.DrillHole, host.Advanced[0][1]);
             sheet.Close();
@@ -188,6 +195,19 @@ namespace WFPClient.Tests
             frmPrewarningDataSheet.EditPrewarningDataSheet(host, User, face);
             timer.Dispose();
             Assert.Equal("2|0.33|张三", shown);
+
+            //a newer work log with check bores only (3 bores of group 2): they are listed
+            Exec("INSERT INTO DugLog (DugLogID,DugFaceID,DugDate) VALUES (9845,'SHT-DATA',GETDATE())");
+            for (int i = 1; i <= 3; i++)
+                Exec("INSERT INTO CHT_YUCEKONGSHUXINXI (FaceID,OperationLogID,BoreUseType,GroupNum,BoreNum,BoreName) VALUES ('SHT-DATA',9845,1,2," + i + ",'J" + i + "')");
+            timer = WhenShown("frmPrewarningDataSheet", delegate (Form form)
+            {
+                shown = ((ListView)form.Controls.Find("lvDepthData", true)[0]).Groups.Count.ToString();
+                form.Close();
+            });
+            frmPrewarningDataSheet.EditPrewarningDataSheet(host, User, face);
+            timer.Dispose();
+            Assert.Equal("3", shown);
             Assert.Empty(host.Advanced);
         }
 
