@@ -3,7 +3,7 @@
 -- db/schema.sql, when it creates a new database. Besides them, only what a first start needs to show the jobs at all
 -- (marked below): the users to log in as, one work face of each type with its newest shift log and its tunnels.
 
--- area: IND
+-- indicators
 -- code dictionary of the indicator types. frmBaseGuiDefine reads the rows whose TableEnum holds
 -- EnumLayerName.BaseWFPGui.ToString(), frmGuiQulValueDefine those holding EnumLayerName.SDEGGG_W_WFPGUIINFO.ToString()
 -- (the names of the indicator table; under Mono both give its alias 'GuiProInfo'), frmWorkFaceGuiDefine all of them
@@ -77,11 +77,11 @@ INSERT INTO SDEGGG_W_USERINFO (LoginID, Name) VALUES ('wfpserver', '预警服务
 -- the mine of the settings (MineCode, MineName)
 INSERT INTO CurMine (MineCode, MineName) VALUES ('M01', '示范煤矿');
 
--- area: WFP
+-- prewarning
 -- the sub-system the plug-in runs in (the host passes SubSystemID 4)
 INSERT INTO MetaSubSystemInfo (SubSystemID, SubSystemCaption) VALUES (4, '工作面预警');
 
--- area: BORES
+-- bores
 -- work classes (shifts) of the dug and coal logs; frmCreateBore offers the same three names
 INSERT INTO CHT_DIGDESKWORK (DugClassID, DugClassName) VALUES (1, '早班');
 INSERT INTO CHT_DIGDESKWORK (DugClassID, DugClassName) VALUES (2, '中班');
@@ -93,7 +93,7 @@ INSERT INTO CHT_COALDESKWORK (CoalClassID, CoalClassName) VALUES (3, '夜班');
 INSERT INTO FRM_INC (ClassName, ClassCode, TypeName, TableEnum) VALUES ('预测', 0, 'BoreUseType', 'CHT_YUCEKONGSHUXINXI');
 INSERT INTO FRM_INC (ClassName, ClassCode, TypeName, TableEnum) VALUES ('效检', 1, 'BoreUseType', 'CHT_YUCEKONGSHUXINXI');
 
--- area: KJA
+-- mine monitoring
 -- sample interval of the monitoring host (ms): the sensor panel and the KJA server stand-in read it
 INSERT INTO HostConfig (SampleInterv) VALUES (5000);
 -- sensor types (the TYPE of a sensor of the map's sensor layer)
@@ -102,7 +102,7 @@ INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (2, '一氧化
 INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (3, '风速');
 INSERT INTO tbl_Sensor_Type (SensorType, SensorTypeChName) VALUES (4, '温度');
 
--- area: LEAD (first start)
+-- work faces and their logs (first start)
 -- one work face of each type (0 rock roadway, 1 coal roadway, 2 coal face; State 0 in work): every job begins by
 -- choosing a work face, and the faces come from the platform's work face management, which is not part of this
 -- project. The status board lists the faces of the prewarning cycle (ep_DugFace, ep_CoalFace; 1 designed).

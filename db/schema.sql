@@ -1,7 +1,7 @@
 -- MSRP database: the tables and columns the WFP client reads and writes (SQL Server types).
 -- Table names are those that ZipClassName.GetLayerFullName returns. The SQL Server stand-in creates them at start.
 
--- area: LEAD
+-- work faces
 -- work faces: FaceType 0 rock roadway (石门), 1 coal roadway, 2 coal face; State 0 in work, 1 abandoned or finished
 CREATE TABLE MineWorkFace (
     FaceID nvarchar(50) NOT NULL PRIMARY KEY,
@@ -16,7 +16,7 @@ CREATE TABLE MineWorkFace (
     Remark nvarchar(200)
 );
 
--- area: SHEETS
+-- forecast sheets
 -- outburst forecast sheets: general record (WFPBoreGeneral/WFPGeneral; SourceSheet1/2 are the old layout that MoveOldSheetToNewTable reads)
 CREATE TABLE TN_WFPSheetAreaTable (
     RID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
@@ -170,7 +170,7 @@ CREATE TABLE BoreGuiDepthData (
     RcdTime datetime
 );
 
--- area: IND
+-- indicators
 -- indicator definitions (BaseWFPGui; also named FaceGuiDef, GuiProInfo, SDEGGG_W_WFPGUIINFO)
 CREATE TABLE BaseWFPGui (
     GuiID int NOT NULL PRIMARY KEY,
@@ -321,7 +321,7 @@ CREATE TABLE ITSJ_TunnelSuspectRegion (
     FaceID nvarchar(50)
 );
 
--- area: WFP
+-- prewarning
 -- sub-systems of the platform (the sub-system a client runs in)
 CREATE TABLE MetaSubSystemInfo (
     SubSystemID smallint NOT NULL PRIMARY KEY,
@@ -377,7 +377,7 @@ CREATE TABLE MM_CoalTeam (
     MineCode nvarchar(50)
 );
 
--- area: BORES
+-- bores
 -- bores of the work faces: GroupNum counts the bore groups within one work log (OperationLogID), BoreNum the bores within one group;
 -- BoreUseType 0 forecast, 1 validation
 CREATE TABLE CHT_YUCEKONGSHUXINXI (
@@ -425,7 +425,7 @@ CREATE TABLE FRM_INC (
     TableEnum nvarchar(100)
 );
 
--- area: KJA
+-- mine monitoring
 -- per-user client settings: KJPannelSetting is the serialized KJAReceiveSetting of the mine-monitoring panel
 CREATE TABLE ClientAttribute (
     LoginID nvarchar(50) NOT NULL PRIMARY KEY,
@@ -457,7 +457,7 @@ CREATE TABLE tbl_Sensor (
 -- characters other than letters and digits become '_'), created when the sensor is set up, e.g.:
 --   CREATE TABLE KJ_M01_001A01 (DataValue float, RecTime datetime, Perp nvarchar(20), SensorCode nvarchar(50), KvValue float);
 
--- area: HIST
+-- prewarning results and history
 -- prewarning result details: one indicator's value and grade on the face, a bore (BoreID) or a bore depth (Depth); DetailType EnumGuiDimensionType
 CREATE TABLE MineWorkPreDetailResult (
     PreDetailID int NOT NULL PRIMARY KEY,

@@ -17,7 +17,7 @@ using static WFPClient.Tests.TestDatabase;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Map tools and history (issue 10): prewarning history, history sheets, indicator searches along the tunnel.
+    /// Map tools and history: prewarning history, history sheets, indicator searches along the tunnel.
     /// </summary>
     [Collection("WinForms")]
     public class HistoryTests

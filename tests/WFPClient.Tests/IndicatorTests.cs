@@ -14,7 +14,7 @@ using static WFPClient.Tests.TestDatabase;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Indicator definitions (issue 7): base indicators, quantification, critical values, a work face's indicators, chart helpers.
+    /// Indicator definitions: base indicators, quantification, critical values, a work face's indicators, chart helpers.
     /// </summary>
     [Collection("WinForms")]
     public class IndicatorTests

@@ -17,7 +17,7 @@ using static WFPClient.Tests.TestDatabase;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Mine monitoring (issue 6): the live sensor panel, the receive settings and the query windows.
+    /// Mine monitoring: the live sensor panel, the receive settings and the query windows.
     /// </summary>
     [Collection("WinForms")]
     public class KJATests

@@ -18,7 +18,7 @@ using static WFPClient.Tests.UiTestHelper;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Outburst forecast sheets (issue 8): dug-face and coal-face sheets, drafts, the prewarning data sheet, sheet files and the old-table migration.
+    /// Outburst forecast sheets: dug-face and coal-face sheets, drafts, the prewarning data sheet, sheet files and the old-table migration.
     /// </summary>
     [Collection("WinForms")]
     public class SheetsTests
