@@ -34,22 +34,16 @@ namespace IXVOTEC.MSRP.WFPCommon
     {
         //录入了新的进尺（推进日志）
         WorkFaceEffectiveCheckIndexAdded = 1,
-        AddSensorData = 1,
         //新建了工作面
         WorkFaceCreated = 2,
-        CreateWorkFace = 2,
         //新建了钻孔
         CoalFeceDrillingCreated = 3,
-        CreateDrillHole = 3,
         //定义了指标（把指标关联到工作面）
         CoalFeceIndexAdded = 4,
-        RelateSensorToWorkFace = 4,
         //录入了指标并预警
         CoalFeceIndexAdded_WarningHasBuild = 5,
-        GasLevelEvenIsAreadyWarning = 5,
         //录入了指标但未预警
         CoalFeceIndexAdded_WarningHasNOTBuild = 6,
-        GasLevelEvenNoWarning = 6,
         //工作面状态已经重新确定
         SolveCompleteStatus = 7
     }

@@ -60,22 +60,22 @@ namespace IXVOTEC.MSRP.WFPClient
                 string Behavior = "";
                 switch (enumerator.Current.Key.WorkFaceStatusUpdateType)
                 {
-                    case EnumWorkFaceStatusUpdateType.AddSensorData:
+                    case EnumWorkFaceStatusUpdateType.WorkFaceEffectiveCheckIndexAdded:
                         Behavior = "录入推进日志";
                         break;
-                    case EnumWorkFaceStatusUpdateType.CreateWorkFace:
+                    case EnumWorkFaceStatusUpdateType.WorkFaceCreated:
                         Behavior = "新建工作面";
                         break;
-                    case EnumWorkFaceStatusUpdateType.CreateDrillHole:
+                    case EnumWorkFaceStatusUpdateType.CoalFeceDrillingCreated:
                         Behavior = "新建钻孔";
                         break;
-                    case EnumWorkFaceStatusUpdateType.GasLevelEvenIsAreadyWarning:
+                    case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded_WarningHasBuild:
                         Behavior = "录入指标并预警";
                         break;
-                    case EnumWorkFaceStatusUpdateType.GasLevelEvenNoWarning:
+                    case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded_WarningHasNOTBuild:
                         Behavior = "录入指标但未预警";
                         break;
-                    case EnumWorkFaceStatusUpdateType.RelateSensorToWorkFace:
+                    case EnumWorkFaceStatusUpdateType.CoalFeceIndexAdded:
                         Behavior = "关联指标到工作面";
                         break;
                 }
