@@ -19,7 +19,6 @@ namespace IXVOTEC.MSRP.MetadataLib
         DugFace = 1,
         Drivage = 1,
         掘进工作面 = 1,
-        ShearerType = 1,
         //采煤（回采）工作面
         CoalFace = 2,
         Stope = 2,
@@ -27,12 +26,8 @@ namespace IXVOTEC.MSRP.MetadataLib
         CoalWorkFace = 2,
         Cfm = 2,
         enmWorkMineType = 2,
-        PickFace = 2,
         CoalFaceType = 2,
         MainCoalDig = 2,
-        DrillerType = 2,
-        HuanSai = 2,
-        ItemRoadWay = 2,
         //石门（岩巷）掘进面
         RockRoadway = 0,
         Drivage2 = 0,

@@ -88,7 +88,7 @@ namespace IXVOTEC.MSRP.WFPClient
             this.m_RelationTunlIDCol = RelationTunlIDCol;
             this.m_CurGuiValueType = CurGuiValueType;
 
-            if (this.WorkFaceType == MetadataLib.EnumWorkFaceType.ShearerType)
+            if (this.WorkFaceType == MetadataLib.EnumWorkFaceType.CoalRoadway)
             {
                 this.FunInitParameter(this.m_strWKFaceID);
             }
@@ -142,7 +142,7 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                if (this.WorkFaceType == MetadataLib.EnumWorkFaceType.DrillerType)
+                if (this.WorkFaceType == MetadataLib.EnumWorkFaceType.CoalFace)
                 {
                     for (int i = 0; i < this.m_DugInfoCol.Count; i++)
                     {
@@ -186,7 +186,7 @@ namespace IXVOTEC.MSRP.WFPClient
             SortedList TunlWindCol = new SortedList(0);
             string strTunlID = "";
 
-            if (this.m_WorkFaceType != MetadataLib.EnumWorkFaceType.DrillerType)
+            if (this.m_WorkFaceType != MetadataLib.EnumWorkFaceType.CoalFace)
             {
                 return TunlWindCol;
             }
@@ -210,7 +210,7 @@ namespace IXVOTEC.MSRP.WFPClient
             SortedList TunlWindCol = new SortedList(0);
             string strTunlID = "";
 
-            if (this.m_WorkFaceType != MetadataLib.EnumWorkFaceType.DrillerType)
+            if (this.m_WorkFaceType != MetadataLib.EnumWorkFaceType.CoalFace)
             {
                 return TunlWindCol;
             }

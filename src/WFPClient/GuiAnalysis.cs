@@ -61,7 +61,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                 this.Items.Add(pDispStylecomBox);
 
-                if (m_WKFaceInfo.WorkFaceType == EnumWorkFaceType.ItemRoadWay)
+                if (m_WKFaceInfo.WorkFaceType == EnumWorkFaceType.CoalFace)
                 {
                     ToolStripComboBox pTunlTypeComBox = new ToolStripComboBox();
                     pTunlTypeComBox.Name = "TunlSelected";

@@ -80,7 +80,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     m_CurrentElement = null;
                 }
                 SortedList pRelationTunlCol;
-                if (pWKFaceInfo.WorkFaceType == EnumWorkFaceType.HuanSai)
+                if (pWKFaceInfo.WorkFaceType == EnumWorkFaceType.CoalFace)
                 {
                     //如果是回采面记钻孔信息时，选择的是联巷还是机巷
                     if (SelectedWindTunl)
@@ -101,7 +101,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 IPoint FromPnt = new PointClass();
                 IPoint ToPnt = new PointClass();
                 GuiTunlInfo RelationTunlInfo = null;
-                if (pWKFaceInfo.WorkFaceType != EnumWorkFaceType.HuanSai)
+                if (pWKFaceInfo.WorkFaceType != EnumWorkFaceType.CoalFace)
                 {
                     for (int i = 0; i < pRelationTunlCol.Count; i++)
                     {

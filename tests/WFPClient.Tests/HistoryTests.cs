@@ -221,8 +221,8 @@ namespace WFPClient.Tests
         [Fact]
         public void DistanceSearchChartsTheMaxValueOfEachDugLogAtItsTotalLength()
         {
-            //ShearerType 的工作面按掘进日志查询（GuiWKFaceBaseInfo）
-            AddWorkFace("HIS_F4", EnumWorkFaceType.ShearerType);
+            //煤巷掘进面按掘进日志查询（GuiWKFaceBaseInfo）
+            AddWorkFace("HIS_F4", EnumWorkFaceType.CoalRoadway);
             AddIndicator(8401, EnumGuiPropertyType.Quantitative, EnumGuiEffectType.Median);
             Exec("INSERT INTO " + Table(EnumLayerName.WorkFaceGuiQunDef) + " (FaceID,GuiID,QunID,IsUsed) VALUES ('HIS_F4',8401,0,1)");
             DateTime day = new DateTime(2024, 6, 1, 8, 0, 0);
@@ -313,7 +313,7 @@ namespace WFPClient.Tests
         [Fact]
         public void TimeSearchChartsEachIndicatorValueAtItsTime()
         {
-            AddWorkFace("HIS_F6", EnumWorkFaceType.ShearerType);
+            AddWorkFace("HIS_F6", EnumWorkFaceType.CoalRoadway);
             AddIndicator(8601, EnumGuiPropertyType.Quantitative, EnumGuiEffectType.Median);
             Exec("INSERT INTO " + Table(EnumLayerName.WorkFaceGuiQunDef) + " (FaceID,GuiID,QunID,IsUsed) VALUES ('HIS_F6',8601,0,1)");
             DateTime[] times = { new DateTime(2024, 6, 1, 10, 0, 0), new DateTime(2024, 6, 2, 9, 30, 0) };

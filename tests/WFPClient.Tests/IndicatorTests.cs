@@ -314,7 +314,7 @@ namespace WFPClient.Tests
         [Fact]
         public void DugLogIsFoundByItsTotalLengthAndEndsAtTheNextLog()
         {
-            AddWorkFace("IND_F6", EnumWorkFaceType.ShearerType);
+            AddWorkFace("IND_F6", EnumWorkFaceType.CoalRoadway);
             DateTime day = new DateTime(2024, 4, 1, 8, 0, 0);
             double[] totals = { 10, 13, 15 };
             for (int i = 0; i < totals.Length; i++)

@@ -94,7 +94,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 if (FaceType == 1)
                     return EnumWorkFaceType.DigFace;
                 if (FaceType == 2)
-                    return EnumWorkFaceType.PickFace;
+                    return EnumWorkFaceType.CoalFace;
                 return EnumWorkFaceType.UnkownFace;
 
             }
@@ -112,7 +112,7 @@ namespace IXVOTEC.MSRP.WFPClient
         private void FunAddItem(string strWKFaceCode, EnumWorkFaceType pWKFaceType)
         {
             //自开采区域
-            if (pWKFaceType == EnumWorkFaceType.PickFace)
+            if (pWKFaceType == EnumWorkFaceType.CoalFace)
             {
                 m_ReletionTunnlCodeCol = FunGetCoalTunnlInfoAndAddToListView(strWKFaceCode);   
             }
