@@ -21,8 +21,7 @@ namespace IXVOTEC.MSRP.MetadataLib
         diZhiYaoSu = 1,
         STRING = 1,
         QulitativeGui = 1,
-        STATIC = 1,
-        Qunanlity = 1
+        STATIC = 1
     }
 
     /// <summary>
@@ -97,7 +96,6 @@ namespace IXVOTEC.MSRP.MetadataLib
         WorkFace = 1,
         FaceGui = 1,
         //每个钻孔取一个值
-        矿井煤层指标 = 2,
         Multi = 2,
         BoreLevel = 2,
         DrillHole = 2,

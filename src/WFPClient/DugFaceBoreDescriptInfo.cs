@@ -159,7 +159,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                                 }
                             }
-                            else if (pTmpWFPGui.GuiDimensionType == EnumGuiDimensionType.矿井煤层指标)
+                            else if (pTmpWFPGui.GuiDimensionType == EnumGuiDimensionType.BoreGui)
                             {
                                 //从BoreValueList提取产生表达式
                                 strValue = "";
@@ -243,7 +243,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn, "有无卡钻情况", "", typeof(int), false, EnumBoreDescriptType.BoreInfo);
                 if (m_UsedGuiInfoList.ContainsKey(strDesInfoEn.ToUpper()))
                 {
-                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.矿井煤层指标);
+                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.BoreGui);
                 }
                 tmpDescItemList.Add(pTmpItem.ItemName, pTmpItem);
                 //5 GasGushW
@@ -252,7 +252,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn, "有无喷孔情况", "", typeof(int), false, EnumBoreDescriptType.BoreInfo);
                 if (m_UsedGuiInfoList.ContainsKey(strDesInfoEn.ToUpper()))
                 {
-                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.矿井煤层指标);
+                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.BoreGui);
                 }
                 tmpDescItemList.Add(pTmpItem.ItemName, pTmpItem);
                 //7BoreBeforeCH4

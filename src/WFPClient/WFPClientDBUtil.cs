@@ -38,7 +38,7 @@ namespace IXVOTEC.MSRP.WFPClient
                         int iGuiID = sqlDR.GetInt32(0);
                         EnumGuiPropertyType eGuiTpe = (EnumGuiPropertyType)sqlDR.GetInt32(1);
                         WFPGuiBaseInfo curWFPGuiBase;
-                        if (eGuiTpe == EnumGuiPropertyType.Qunanlity)
+                        if (eGuiTpe == EnumGuiPropertyType.Qualitative)
                             curWFPGuiBase = new QulGuiInfo(iGuiID);
                         else
                             curWFPGuiBase = new QunGuiInfo(iGuiID);
