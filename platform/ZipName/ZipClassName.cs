@@ -16,7 +16,6 @@ namespace IXVOTEC.MSRP.ZipName
         PolyLine = 2,
         POLYLINE = 2,
         LayerGeoLine = 2,
-        WORKFACE = 2,
         Polygon = 3
     }
 

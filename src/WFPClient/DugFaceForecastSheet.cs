@@ -30,7 +30,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 return;
             }
             IFeatureLayer pFeatureLayer = MapLayerAOUtil.FindFeatureLayerByNameFromMap(m_pMap,
-                ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnel, EnumGeometryType.WORKFACE));
+                ZipClassName.GetLayerFullName(EnumLayerName.DesignTunnel, EnumGeometryType.Line));
             if (pFeatureLayer != null)
             {
                 frmDugFaceForecastSheet.ShowForecastSheet(this.m_pMap, (Form)this.m_ParentForm, this.m_LoginID);
