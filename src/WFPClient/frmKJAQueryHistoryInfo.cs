@@ -173,8 +173,8 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             this.dtpTimeTo.Value = System.DateTime.Now;
             double SegTime =(double) m_KJAReceiveSetting.HistoryDataQuerySegment;
-            System.DateTime XXDD = System.DateTime.Now.AddHours(-SegTime);
-            this.dtpTimeFrom.Value = XXDD;
+            System.DateTime TimeFrom = System.DateTime.Now.AddHours(-SegTime);
+            this.dtpTimeFrom.Value = TimeFrom;
             this.tsbViewHistDataInDrawing.Enabled = false;
             this.tspFullScreen.Enabled = false;
         }

@@ -46,16 +46,16 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                using (System.IO.FileStream TemFlegCheck = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
+                using (System.IO.FileStream CurFileStream = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
                 {
-                    BinaryReader binReader = new BinaryReader(TemFlegCheck);
+                    BinaryReader binReader = new BinaryReader(CurFileStream);
                     if (!File.Exists(FilePath))
                     {
                         return null;
                     }
-                    byte[] fileContent = binReader.ReadBytes(Convert.ToInt32(TemFlegCheck.Length));
+                    byte[] fileContent = binReader.ReadBytes(Convert.ToInt32(CurFileStream.Length));
                     binReader.Close();
-                    TemFlegCheck.Close();
+                    CurFileStream.Close();
                     return fileContent;
                 }
             }
@@ -73,9 +73,9 @@ namespace IXVOTEC.MSRP.WFPClient
             {
                 if (File.Exists(FilePath))
                     File.Delete(FilePath);
-                using (System.IO.FileStream TemFlegCheck = new FileStream(FilePath, FileMode.CreateNew, FileAccess.Write))
+                using (System.IO.FileStream CurFileStream = new FileStream(FilePath, FileMode.CreateNew, FileAccess.Write))
                 {
-                    BinaryWriter CurBinWriter = new BinaryWriter(TemFlegCheck);
+                    BinaryWriter CurBinWriter = new BinaryWriter(CurFileStream);
                     CurBinWriter.Write(FileContent);
                     CurBinWriter.Close();
                 }
