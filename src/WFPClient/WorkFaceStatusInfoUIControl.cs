@@ -399,7 +399,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     sChn = "生产部门可以录入新循环的进尺，进入下一个循环";
                     return sChn;
                 }
-                if ((int)pEnumWorkFaceInteriorState == 10000)
+                if (pEnumWorkFaceInteriorState == EnumWorkFaceInteriorStatus.UnKnown)
                 {
                     sChn = "未知";
                     return sChn;
@@ -482,7 +482,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     sChn = "本循环已经执行了效检预测";
                     return sChn;
                 }
-                if ((int)pEnumWorkFaceInteriorState == 10000)
+                if (pEnumWorkFaceInteriorState == EnumWorkFaceInteriorStatus.UnKnown)
                 {
                     sChn = "未知";
                     return sChn;
@@ -575,7 +575,7 @@ namespace IXVOTEC.MSRP.WFPClient
                     while (myReader.Read())
                     {
                         //工作面ID
-                        string st = (string)myReader.GetString(0);
+                        string st = myReader.GetString(0);
                         m_AllCoalFaceID.Add(st);
                     }
                     myReader.Close();
