@@ -138,7 +138,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                 strValue = "";
                                 foreach (KeyValuePair<int,object> kvp in curItem.BoreValueList)
                                 {
-                                    WorkFaceBoreInfo tmpWorkFaceBoreInfo =(WorkFaceBoreInfo) m_AllBoreInfoList[kvp.Key];
+                                    WorkFaceBoreInfo tmpWorkFaceBoreInfo = m_AllBoreInfoList[kvp.Key];
                                     strValue += "," + tmpWorkFaceBoreInfo.BoreName + kvp.Value.ToString();
                                 }
                                 if (strValue.Length > 0)
@@ -170,7 +170,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                         EnumQulGuiScore tmpScore = (EnumQulGuiScore)kvp.Value;
                                         if (tmpGuiValueList.ContainsKey(tmpScore))
                                         {
-                                            WorkFaceBoreInfo tmpWorkFaceBoreInfo = (WorkFaceBoreInfo)m_AllBoreInfoList[kvp.Key];
+                                            WorkFaceBoreInfo tmpWorkFaceBoreInfo = m_AllBoreInfoList[kvp.Key];
 
                                             strValue += "," + tmpWorkFaceBoreInfo.BoreName + tmpGuiValueList[tmpScore];
                                         }
@@ -420,7 +420,7 @@ namespace IXVOTEC.MSRP.WFPClient
 //更新最大值
                 if (m_BoreDescriptItemList.ContainsKey(CInputMaxK1))
                 {
-                    BoreDescriptItemInfo tmpInfo = (BoreDescriptItemInfo)m_BoreDescriptItemList[CInputMaxK1];
+                    BoreDescriptItemInfo tmpInfo = m_BoreDescriptItemList[CInputMaxK1];
                     tmpInfo.WorkFaceValue = value;
                 }
             }
@@ -440,7 +440,7 @@ namespace IXVOTEC.MSRP.WFPClient
 //更新最大值
                 if (m_BoreDescriptItemList.ContainsKey(CInputMaxS))
                 {
-                    BoreDescriptItemInfo tmpInfo = (BoreDescriptItemInfo)m_BoreDescriptItemList[CInputMaxS];
+                    BoreDescriptItemInfo tmpInfo = m_BoreDescriptItemList[CInputMaxS];
                     tmpInfo.WorkFaceValue = value;
                 }
             }

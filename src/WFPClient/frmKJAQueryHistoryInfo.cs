@@ -172,7 +172,7 @@ namespace IXVOTEC.MSRP.WFPClient
         private void KJAQueryHistoryInfo_Load(object sender, EventArgs e)
         {
             this.dtpTimeTo.Value = System.DateTime.Now;
-            double SegTime =(double) m_KJAReceiveSetting.HistoryDataQuerySegment;
+            double SegTime = m_KJAReceiveSetting.HistoryDataQuerySegment;
             System.DateTime TimeFrom = System.DateTime.Now.AddHours(-SegTime);
             this.dtpTimeFrom.Value = TimeFrom;
             this.tsbViewHistDataInDrawing.Enabled = false;

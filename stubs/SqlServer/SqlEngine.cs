@@ -285,7 +285,7 @@ namespace SqlServerStandIn
                     if (v is byte[]) return System.Text.Encoding.UTF8.GetString((byte[])v);
                     return Convert.ToString(v, inv);
                 default:
-                    return v is byte[] ? v : v is string ? System.Text.Encoding.UTF8.GetBytes((string)v) : (object)System.Text.Encoding.UTF8.GetBytes(Convert.ToString(v, inv));
+                    return v is byte[] ? v : v is string ? System.Text.Encoding.UTF8.GetBytes((string)v) : System.Text.Encoding.UTF8.GetBytes(Convert.ToString(v, inv));
             }
         }
     }

@@ -156,8 +156,8 @@ namespace IXVOTEC.MSRP.WFPClient
                 m_DvwGuiData.Dock = System.Windows.Forms.DockStyle.Fill;
 
                 m_Contenter.Name = pGuiInfo.GuiID.ToString() + "SplidContainer";
-                m_Contenter.Panel1.Controls.Add((Control)m_Chart);
-                m_Contenter.Panel2.Controls.Add((Control)m_DvwGuiData);
+                m_Contenter.Panel1.Controls.Add(m_Chart);
+                m_Contenter.Panel2.Controls.Add(m_DvwGuiData);
                 m_Contenter.Panel2MinSize = 0;
                 m_Contenter.Panel2Collapsed = true;
                 m_Contenter.Orientation = Orientation.Horizontal;

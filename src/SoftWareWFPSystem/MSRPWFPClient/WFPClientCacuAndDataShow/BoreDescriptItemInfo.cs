@@ -41,7 +41,7 @@ namespace IXVOTEC.MSRP.WFPClient
             m_IsRealOnly = IsRealOnly;
             m_ItemType = (WorkFaceBoreItemType)DescriptType;
             //未填写时的值：数值为0，布尔为否，文字为空
-            m_WorkFaceValue = ValueType == typeof(string) ? (object)"" : Activator.CreateInstance(ValueType);
+            m_WorkFaceValue = ValueType == typeof(string) ? "" : Activator.CreateInstance(ValueType);
         }
 
         /// <summary>描述模板中的关键字</summary>

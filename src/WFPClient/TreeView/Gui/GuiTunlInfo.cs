@@ -69,7 +69,7 @@ namespace IXVOTEC.MSRP.WFPClient
             IFeatureClass pFeatureClass;
             if (m_TunlLayer != null)
             {
-                pFeatureLayer = (IFeatureLayer)m_TunlLayer;
+                pFeatureLayer = m_TunlLayer;
                 pFeatureClass = pFeatureLayer.FeatureClass;
             }
             else
