@@ -84,7 +84,7 @@ namespace IXVOTEC.MSRP.WFPClient
         {
             try
             {
-                TestDele myDele = LoadOneWorkFaceIDToList;
+                LoadWorkFaceStatusDelegate myDele = LoadOneWorkFaceIDToList;
                 //在界面线程上调用
                 this.Invoke(myDele, sender, Args);
             }

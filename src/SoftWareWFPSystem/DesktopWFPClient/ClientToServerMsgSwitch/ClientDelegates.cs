@@ -22,6 +22,6 @@ namespace IXVOTEC.MSRP.WFPClient
    public delegate void SetControlTextDelegate(Control DestCtrl, string strText);
    public delegate void SetToolStripLabelTextDelegate(ToolStripLabel tslbl, string strText);
    public delegate void ShowFormDelegate(Form DestForm, Form ParentForm);
-   public delegate void TestDele(object sender, WorkFaceStatusUpdateArgs CurWorkFaceStateUpdateArgs);
+   public delegate void LoadWorkFaceStatusDelegate(object sender, WorkFaceStatusUpdateArgs CurWorkFaceStateUpdateArgs);
    public delegate void UserChatSettingChangeDelegate(object sender, bool OpenFormOnReceiveMsg);
 }
