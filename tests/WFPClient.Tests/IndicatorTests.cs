@@ -14,7 +14,7 @@ using static WFPClient.Tests.TestDatabase;
 namespace WFPClient.Tests
 {
     /// <summary>
-    /// Indicator definitions (issue 7): base indicators, quantification, critical values, a work face's indicators, chart helpers.
+    /// Indicator definitions: base indicators, quantification, critical values, a work face's indicators, chart helpers.
     /// </summary>
     [Collection("WinForms")]
     public class IndicatorTests
@@ -321,7 +321,7 @@ namespace WFPClient.Tests
         [Fact]
         public void DugLogIsFoundByItsTotalLengthAndEndsAtTheNextLog()
         {
-            AddWorkFace("IND_F6", EnumWorkFaceType.ShearerType);
+            AddWorkFace("IND_F6", EnumWorkFaceType.CoalRoadway);
             DateTime day = new DateTime(2024, 4, 1, 8, 0, 0);
             double[] totals = { 10, 13, 15 };
             for (int i = 0; i < totals.Length; i++)

@@ -138,7 +138,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                 strValue = "";
                                 foreach (KeyValuePair<int,object> kvp in curItem.BoreValueList)
                                 {
-                                    WorkFaceBoreInfo tmpWorkFaceBoreInfo =(WorkFaceBoreInfo) m_AllBoreInfoList[kvp.Key];
+                                    WorkFaceBoreInfo tmpWorkFaceBoreInfo = m_AllBoreInfoList[kvp.Key];
                                     strValue += "," + tmpWorkFaceBoreInfo.BoreName + kvp.Value.ToString();
                                 }
                                 if (strValue.Length > 0)
@@ -159,7 +159,7 @@ namespace IXVOTEC.MSRP.WFPClient
 
                                 }
                             }
-                            else if (pTmpWFPGui.GuiDimensionType == EnumGuiDimensionType.矿井煤层指标)
+                            else if (pTmpWFPGui.GuiDimensionType == EnumGuiDimensionType.BoreGui)
                             {
                                 //从BoreValueList提取产生表达式
                                 strValue = "";
@@ -170,7 +170,7 @@ namespace IXVOTEC.MSRP.WFPClient
                                         EnumQulGuiScore tmpScore = (EnumQulGuiScore)kvp.Value;
                                         if (tmpGuiValueList.ContainsKey(tmpScore))
                                         {
-                                            WorkFaceBoreInfo tmpWorkFaceBoreInfo = (WorkFaceBoreInfo)m_AllBoreInfoList[kvp.Key];
+                                            WorkFaceBoreInfo tmpWorkFaceBoreInfo = m_AllBoreInfoList[kvp.Key];
 
                                             strValue += "," + tmpWorkFaceBoreInfo.BoreName + tmpGuiValueList[tmpScore];
                                         }
@@ -243,7 +243,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn, "有无卡钻情况", "", typeof(int), false, EnumBoreDescriptType.BoreInfo);
                 if (m_UsedGuiInfoList.ContainsKey(strDesInfoEn.ToUpper()))
                 {
-                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.矿井煤层指标);
+                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.BoreGui);
                 }
                 tmpDescItemList.Add(pTmpItem.ItemName, pTmpItem);
                 //5 GasGushW
@@ -252,7 +252,7 @@ namespace IXVOTEC.MSRP.WFPClient
                 pTmpItem = new BoreDescriptItemInfo(strDesInfoEn, "有无喷孔情况", "", typeof(int), false, EnumBoreDescriptType.BoreInfo);
                 if (m_UsedGuiInfoList.ContainsKey(strDesInfoEn.ToUpper()))
                 {
-                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.矿井煤层指标);
+                    pTmpItem.SetUseToForecast(m_UsedGuiInfoList[strDesInfoEn.ToUpper()], EnumGuiDimensionType.BoreGui);
                 }
                 tmpDescItemList.Add(pTmpItem.ItemName, pTmpItem);
                 //7BoreBeforeCH4
@@ -420,7 +420,7 @@ namespace IXVOTEC.MSRP.WFPClient
 //更新最大值
                 if (m_BoreDescriptItemList.ContainsKey(CInputMaxK1))
                 {
-                    BoreDescriptItemInfo tmpInfo = (BoreDescriptItemInfo)m_BoreDescriptItemList[CInputMaxK1];
+                    BoreDescriptItemInfo tmpInfo = m_BoreDescriptItemList[CInputMaxK1];
                     tmpInfo.WorkFaceValue = value;
                 }
             }
@@ -440,7 +440,7 @@ namespace IXVOTEC.MSRP.WFPClient
 //更新最大值
                 if (m_BoreDescriptItemList.ContainsKey(CInputMaxS))
                 {
-                    BoreDescriptItemInfo tmpInfo = (BoreDescriptItemInfo)m_BoreDescriptItemList[CInputMaxS];
+                    BoreDescriptItemInfo tmpInfo = m_BoreDescriptItemList[CInputMaxS];
                     tmpInfo.WorkFaceValue = value;
                 }
             }

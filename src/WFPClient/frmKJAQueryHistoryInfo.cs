@@ -172,9 +172,9 @@ namespace IXVOTEC.MSRP.WFPClient
         private void KJAQueryHistoryInfo_Load(object sender, EventArgs e)
         {
             this.dtpTimeTo.Value = System.DateTime.Now;
-            double SegTime =(double) m_KJAReceiveSetting.HistoryDataQuerySegment;
-            System.DateTime XXDD = System.DateTime.Now.AddHours(-SegTime);
-            this.dtpTimeFrom.Value = XXDD;
+            double SegTime = m_KJAReceiveSetting.HistoryDataQuerySegment;
+            System.DateTime TimeFrom = System.DateTime.Now.AddHours(-SegTime);
+            this.dtpTimeFrom.Value = TimeFrom;
             this.tsbViewHistDataInDrawing.Enabled = false;
             this.tspFullScreen.Enabled = false;
         }
