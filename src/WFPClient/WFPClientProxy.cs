@@ -222,8 +222,8 @@ namespace IXVOTEC.MSRP.WFPClient
                     m_WFPServerObject.OnWorkFaceStatusUpdate -= ServerWorkFaceUpdateEventHandler;
                     m_WFPServerObject.OnFaceGasExplodeForecast -= ServerFaceGasExplodeForecastEventHander;
                     m_WFPServerObject = null;
-                    m_IsLogin = false;
                 }
+                m_IsLogin = false;
                 
                 ClientLoginEventArgs evnt = new ClientLoginEventArgs(true, m_ServerConnInfo, "登录服务器失败:" + ex.Message);
                 if (OnClientLogin != null) OnClientLogin(this, evnt);
