@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using IXVOTEC.MSRP.MetadataLib;
-using IXVOTEC.MSRP.SystemConfig;
 using IXVOTEC.MSRP.ZipName;
 
 namespace IXVOTEC.MSRP.WFPCommon
@@ -34,22 +33,18 @@ namespace IXVOTEC.MSRP.WFPCommon
         public string DefPerson { get { return m_DefPerson; } set { m_DefPerson = value ?? ""; } }
 
         /// <summary>
-        /// 作为新的量化定义插入量化表（定义时间取服务器时间）
+        /// 作为新的量化定义在给定的事务中插入量化表（定义时间取服务器时间）
         /// </summary>
-        public bool AddNewToDB()
+        public bool AddNewToDB(SqlTransaction Trans)
         {
-            using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-            {
-                conn.Open();
-                SqlCommand cmd = new SqlCommand("INSERT INTO " + ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO)
-                    + " (GuiID,QulName,QulValue,QulExpression,DefPerson,DefTime) VALUES (@GuiID,@QulName,@QulValue,@QulExpression,@DefPerson,GETDATE())", conn);
-                cmd.Parameters.AddWithValue("@GuiID", m_ToQulGuiInfo.GuiID);
-                cmd.Parameters.AddWithValue("@QulName", m_QulName);
-                cmd.Parameters.AddWithValue("@QulValue", (int)m_QulValue);
-                cmd.Parameters.AddWithValue("@QulExpression", m_QulExpression);
-                cmd.Parameters.AddWithValue("@DefPerson", m_DefPerson);
-                return cmd.ExecuteNonQuery() == 1;
-            }
+            SqlCommand cmd = new SqlCommand("INSERT INTO " + ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO)
+                + " (GuiID,QulName,QulValue,QulExpression,DefPerson,DefTime) VALUES (@GuiID,@QulName,@QulValue,@QulExpression,@DefPerson,GETDATE())", Trans.Connection, Trans);
+            cmd.Parameters.AddWithValue("@GuiID", m_ToQulGuiInfo.GuiID);
+            cmd.Parameters.AddWithValue("@QulName", m_QulName);
+            cmd.Parameters.AddWithValue("@QulValue", (int)m_QulValue);
+            cmd.Parameters.AddWithValue("@QulExpression", m_QulExpression);
+            cmd.Parameters.AddWithValue("@DefPerson", m_DefPerson);
+            return cmd.ExecuteNonQuery() == 1;
         }
     }
 }

@@ -411,18 +411,18 @@ namespace IXVOTEC.MSRP.WFPClient
             //添加量化定义
             else
             {
+                //删除与添加在同一事务中：添加失败时保留原有的量化定义
+                SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString);
+                SqlTransaction pTrans = null;
                 #region 删除所有量化定义
                 try
                 {
-                    using (SqlConnection conn = new SqlConnection(MSRPBaseConfig.Instance.MSRPSdeDBConnString))
-                    {
-                        string delSQL = "DELETE FROM " + ZipName.ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO) + " Where GuiID='" + m_CurQulGuiInfo.GuiID + "'";
-                        //判断数据库连接是否成功
-                        conn.Open();
-                        SqlCommand Cmd = new SqlCommand(delSQL,conn);
-                        Cmd.ExecuteNonQuery();
-                        conn.Close();
-                    }
+                    string delSQL = "DELETE FROM " + ZipName.ZipClassName.GetLayerFullName(EnumLayerName.SDEGGG_W_WFPQULGUIINFO) + " Where GuiID='" + m_CurQulGuiInfo.GuiID + "'";
+                    //判断数据库连接是否成功
+                    conn.Open();
+                    pTrans = conn.BeginTransaction();
+                    SqlCommand Cmd = new SqlCommand(delSQL,conn,pTrans);
+                    Cmd.ExecuteNonQuery();
                     lvwCurGuiQulDefine.Items.Clear();
                 }
                     //执行查询语句发生异常
@@ -456,12 +456,16 @@ namespace IXVOTEC.MSRP.WFPClient
                         }
 
                         pGuiValueInfo.DefPerson = m_UserID;
-                        pGuiValueInfo.AddNewToDB();
+                        pGuiValueInfo.AddNewToDB(pTrans);
                     }
+                    pTrans.Commit();
+                    conn.Close();
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     EventLoggerFactory.GetLoggerFactory().FirstEventLogger.LogEvent(ex);
+                    MessageBox.Show("保存定性指标" + m_CurQulGuiInfo.GuiChName + "的量化信息失败:" + '\n' + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 //加载到用户界面
                 try

@@ -230,14 +230,19 @@ namespace WFPClient.Tests
                     toolbar.Items["tlbSave"].PerformClick();      //量化说明有误：拒绝保存，已保存的量化不变
                     Find<ComboBox>(form, "cboQulName").Text = "";
                     toolbar.Items["tlbSave"].PerformClick();      //没有量化说明：拒绝保存，已保存的量化不变
+                    //第二级添加失败：删除随之撤销，已保存的量化不变
+                    Exec("CREATE UNIQUE INDEX UX_IND_Qul9 ON BaseGuiPro (GuiID) WHERE GuiID=7301 AND QulName LIKE '%9%'");
+                    Find<ComboBox>(form, "cboQulName").Text = "9,19";
+                    toolbar.Items["tlbSave"].PerformClick();
                     form.Close();
                 });
             Assert.Equal(new string[] { "x<3", "x>3" }, oneThreshold);
-            Assert.Equal(4, messages.Count);
+            Assert.Equal(5, messages.Count);
             Assert.Contains("IND_F3", messages[0]);
             Assert.Contains("请检查输入是否正确", messages[1]);
             Assert.Equal("请首先输入量化说明", messages[2]);
             Assert.Equal("请首先输入量化说明", messages[3]);
+            Assert.Contains("的量化信息失败", messages[4]);
             SortedList<EnumQulGuiScore, string> values = QulGuiInfo.GetQulGuiValueList(7301);
             Assert.Equal(new string[] { "x<1", "5>=x>=1", "x>5" }, new List<string>(values.Values).ToArray());
             Assert.Equal(3, Count("BaseGuiPro WHERE GuiID=7301 AND QulExpression=QulName AND DefPerson='" + User + "'"));
